@@ -22,7 +22,7 @@ namespace DORMELIA
         public static Thread workerThread;
         public static AutoResetEvent autoRstEv;
 
-        public static uint pDataBuff = new uint();
+        public static ulong pDataBuff = new ulong();
         
         public static uint DataLen;
         public static uint captureDataSize;
@@ -1744,35 +1744,35 @@ namespace DORMELIA
             uint i;
             int knbn = 0;
             int ofs = 0;
-            string tmp = "";
+            StringBuilder tmp = new StringBuilder();
 
             GVal.form_CapMem.textBox_DBG_CAPMEM.Text = "";
 
-            tmp = " " + ofs.ToString("X8") + " :   ";
+            tmp.Append(" " + ofs.ToString("X8") + " :   ");
             ofs += 16;
 
             for (i = 0; i < bufSize; i += 4)
             {
-                tmp += captureDataBuff[i].ToString("X2") 
+                tmp.Append(captureDataBuff[i].ToString("X2")
                     + " " + captureDataBuff[i + 1].ToString("X2")
                     + " " + captureDataBuff[i + 2].ToString("X2")
                     + " " + captureDataBuff[i + 3].ToString("X2")
-                    + "  ";
+                    + "  ");
 
                 knbn += 4;
                 if ((knbn % 16) == 0)
                 {
-                    tmp += "\r\n";
-                    tmp += " " + ofs.ToString("X8") + " : ";
+                    tmp.Append("\r\n");
+                    tmp.Append(" " + ofs.ToString("X8") + " : ");
                     ofs += 16;
                 }
                if ((knbn % 8) == 0)
                {
-                   tmp += "  ";
+                   tmp.Append("  ");
                }
             }
 
-            GVal.form_CapMem.textBox_DBG_CAPMEM.Text = tmp;
+            GVal.form_CapMem.textBox_DBG_CAPMEM.Text = tmp.ToString();
         }
         #endregion
 

@@ -1373,9 +1373,9 @@ namespace DORMELIA
     private void InitializeListView()
     {
       listViewItemCollection = new ListView.ListViewItemCollection(this.listViewEx1);
-      listViewItemSelection = new ListView.SelectedIndexCollection(this.listViewEx1);
+      listViewItemSelection = this.listViewEx1.SelectedIndices;
       listViewItemCollection2 = new ListView.ListViewItemCollection(this.listViewEx2);
-      listViewItemSelection2 = new ListView.SelectedIndexCollection(this.listViewEx2);
+      listViewItemSelection2 = this.listViewEx2.SelectedIndices;
     }
 
     private void subItemSet()
@@ -1884,7 +1884,7 @@ namespace DORMELIA
 
         if (Analyze.capStartFlg)
         {
-          Analyze.pDataBuff = (uint)pvData;
+          Analyze.pDataBuff = (ulong)pvData;
           Analyze.DataLen = ulDataLen;
 
           if ((ulDataLen) % 4 != 0)
@@ -3412,7 +3412,7 @@ namespace DORMELIA
       {
         Analyze.getFlameInfo(Analyze.captureDataInfo.nextOfs, Analyze.captureDataInfo.captureSize);
         test2 = Analyze.captureDataInfo.size;
-        flameLen = Analyze.captureDataInfo.len;
+        flameLen = (UInt32)Analyze.captureDataInfo.len;
         if ((test2 == 0) || (test2 > Analyze.captureDataInfo.captureSize))
         {
           break;
