@@ -3,7 +3,7 @@
 // What the card captures comes from the text file named by the environment variable
 // NETANA_FRAMES: one frame a line, the port (0-3) and then the frame's bytes in hex; '#' starts
 // a comment. While a capture runs, the card's own thread delivers every frame of the file once
-// per cycle, one cycle per data callback, like cyclic MECHATROLINK-III traffic.
+// per cycle, like cyclic MECHATROLINK-III traffic, whole cycles in each data callback.
 namespace Hilscher
 {
   using System;
@@ -123,6 +123,7 @@ namespace Hilscher
     private const string DeviceName = "netANALYZER_0";
     private const int PortCount = 4;
     private const int CycleMs = 1;
+    private const int FramesPerCallback = 64;
 
     private class Frame
     {
@@ -361,7 +362,10 @@ namespace Hilscher
       return true;
     }
 
-    /// <summary>The card's thread: one whole cycle of the file's frames per data callback.</summary>
+    /// <summary>
+    /// The card's thread. Like the card's DMA buffers, each data callback hands over whole
+    /// cycles, as many as make at least FramesPerCallback frames.
+    /// </summary>
     private static void Capture(UInt64 ullReferenceTime)
     {
       if (s_pfnStatus != null)
@@ -369,54 +373,60 @@ namespace Hilscher
         s_pfnStatus(NETANA_CAPTURE_STATE_RUNNING, 0, s_pvUser);
       }
       List<Frame> frames = s_frames;
-      int size = 0;
-      foreach (Frame frame in frames)
-      {
-        size += sizeof(NETANA_FRAME_HEADER_T) + (frame.Data.Length + 3) / 4 * 4;
-      }
-      if (size == 0 || s_pfnData == null)
+      if (frames.Count == 0 || s_pfnData == null)
       {
         s_stop.WaitOne();
         return;
       }
+      int cycles = (FramesPerCallback + frames.Count - 1) / frames.Count;
+      int size = 0;
+      foreach (Frame frame in frames)
+      {
+        size += cycles * (sizeof(NETANA_FRAME_HEADER_T) + (frame.Data.Length + 3) / 4 * 4);
+      }
 
-      byte* cycle = (byte*)Marshal.AllocHGlobal(size);
+      byte* buffer = (byte*)Marshal.AllocHGlobal(size);
       Stopwatch clock = Stopwatch.StartNew();
       UInt64 time = ullReferenceTime;
       do
       {
-        // Time goes on from the reference the program passed, and each frame follows the one
-        // before it by its time on a 100 Mbit line (80 ns a byte, with preamble, FCS and gap).
-        time = Math.Max(time, ullReferenceTime + (UInt64)clock.ElapsedTicks * 1000000000UL / (UInt64)Stopwatch.Frequency);
-        byte* p = cycle;
-        foreach (Frame frame in frames)
+        // Time goes on from the reference the program passed: a cycle every CycleMs, and each
+        // frame follows the one before it by its time on a 100 Mbit line (80 ns a byte, with
+        // preamble, FCS and gap).
+        UInt64 start = Math.Max(time, ullReferenceTime + (UInt64)clock.ElapsedTicks * 1000000000UL / (UInt64)Stopwatch.Frequency);
+        byte* p = buffer;
+        for (int cycle = 0; cycle < cycles; cycle++)
         {
-          NETANA_FRAME_HEADER_T* header = (NETANA_FRAME_HEADER_T*)p;
-          header->ulHeader = (uint)frame.Data.Length << 16 | frame.Port << 14;
-          header->ullTimestamp = time;
-          p += sizeof(NETANA_FRAME_HEADER_T);
-          Marshal.Copy(frame.Data, 0, (IntPtr)p, frame.Data.Length);
-          for (int i = frame.Data.Length; i % 4 != 0; i++)
+          time = Math.Max(time, start + (UInt64)cycle * CycleMs * 1000000UL);
+          foreach (Frame frame in frames)
           {
-            p[i] = 0;
+            NETANA_FRAME_HEADER_T* header = (NETANA_FRAME_HEADER_T*)p;
+            header->ulHeader = (uint)frame.Data.Length << 16 | frame.Port << 14;
+            header->ullTimestamp = time;
+            p += sizeof(NETANA_FRAME_HEADER_T);
+            Marshal.Copy(frame.Data, 0, (IntPtr)p, frame.Data.Length);
+            for (int i = frame.Data.Length; i % 4 != 0; i++)
+            {
+              p[i] = 0;
+            }
+            p += (frame.Data.Length + 3) / 4 * 4;
+            time += (UInt64)(frame.Data.Length + 24) * 80;
           }
-          p += (frame.Data.Length + 3) / 4 * 4;
-          time += (UInt64)(frame.Data.Length + 24) * 80;
         }
 
-        s_pfnData(cycle, (UInt32)size, s_pvUser);
+        s_pfnData(buffer, (UInt32)size, s_pvUser);
 
         lock (s_lock)
         {
           foreach (Frame frame in frames)
           {
-            s_ports[frame.Port].ullFramesReceivedOk++;
-            s_ports[frame.Port].ullBytesLineBusy += (UInt64)frame.Data.Length;
+            s_ports[frame.Port].ullFramesReceivedOk += (UInt64)cycles;
+            s_ports[frame.Port].ullBytesLineBusy += (UInt64)(cycles * frame.Data.Length);
           }
         }
       }
-      while (!s_stop.WaitOne(CycleMs));
-      Marshal.FreeHGlobal((IntPtr)cycle);
+      while (!s_stop.WaitOne(cycles * CycleMs));
+      Marshal.FreeHGlobal((IntPtr)buffer);
     }
   }
 }
