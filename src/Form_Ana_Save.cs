@@ -841,10 +841,11 @@ namespace DORMELIA
             {
                 size = (uint) UnsafeCall.unsafe_chg_ToByteArray2(ref Analyze.captureDataBuff[0], pos, 4);
             }
-            // The length sits in the upper 16 bits of the word at offset 12, and 24 is added to
-            // it. For example, the word 0x00400000 gives 64 + 24 = 88 bytes.
+            // The length sits in the upper 16 bits of the word at offset 12; 24 is added to it and
+            // the sum padded to 4, as each record is in the buffer. For example, the word
+            // 0x00400000 gives 64 + 24 = 88 bytes, and 0x000D0000 gives 13 + 24 + 3 = 40.
             size = (size & 0xffff0000u) >> 16;
-            size = size + 0x18;
+            size = (size + 0x18 + 3) / 4 * 4;
             return true;
         }
 

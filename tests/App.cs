@@ -96,13 +96,14 @@ namespace DORMELIA.Tests
         }
 
         /// <summary>Waits for the file dialog, types the path into it and presses its Save or Open button.</summary>
-        public static void AnswerFileDialog(FileDialog dialog, string path)
+        public static void AnswerFileDialog(FileDialog dialog, string path, int filterIndex = 1)
         {
             Button ok = (Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
             ComboBox name = (ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
             WaitFor(() => ok.FindForm() != null && ok.FindForm().Visible, "the file dialog");
             Ui(() =>
             {
+                ((ComboBox)typeof(FileDialog).GetField("fileTypeComboBox", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).SelectedIndex = filterIndex - 1;
                 name.Text = path;
                 ok.PerformClick();
             });

@@ -14,7 +14,7 @@ namespace DORMELIA.Tests
         }
 
         /// <summary>The test frames as the list shows them: DST, SRC, MSG CTRL, FTYPE and length, DATA.</summary>
-        public static string[][] Expected()
+        internal static string[][] Expected()
         {
             return App.Frames.Split('\n').Where(l => l.Length > 0 && l[0] != '#').Select(l =>
             {
@@ -24,7 +24,7 @@ namespace DORMELIA.Tests
         }
 
         /// <summary>Each record is the next frame of the file, cycle after cycle, later than the one before it.</summary>
-        public static void AssertCycles(int first, int count, bool retries = true)
+        internal static void AssertCycles(int first, int count, bool retries = true)
         {
             string[][] frames = Expected();
             int k = Array.FindIndex(frames, f => f[0] == Analyze.localCaptureData[first].DstAdr && f[1] == Analyze.localCaptureData[first].SrcAdr);

@@ -1,0 +1,103 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Xunit;
+
+namespace DORMELIA.Tests
+{
+    [Collection("App")]
+    public class LogTests
+    {
+        private static readonly Form_Main Main = GVal.form_Main;
+        private static readonly Form_Ana_Save Save = GVal.form_Ana_Save;
+
+        public LogTests(App app)
+        {
+        }
+
+        /// <summary>Log Save of records start..end, as text or binary, into path (null: no file is asked for).</summary>
+        private static void SaveLog(string start, string end, bool binary, string path, int filterIndex = 1)
+        {
+            App.Ui(() =>
+            {
+                Main.toolStripButton_LOGSAVE.PerformClick();
+                Save.radioButton_LOG_BINARY.Checked = binary;
+                Save.radioButton_LOG_TEXT.Checked = !binary;
+                Save.textBox_LOG_STARTR.Text = start;
+                Save.textBox_LOG_ENDR.Text = end;
+            });
+            App.Post(() => Save.buttonbutton_LOG_OK.PerformClick());
+            if (path != null)
+            {
+                File.Delete(path);
+                App.AnswerFileDialog(Main.saveFileDialog_ANA_LOGSAVE, path, filterIndex);
+                App.WaitFor(() => Main.toolStripButton_LOGSAVE.Enabled, "the saved log");
+            }
+        }
+
+        private static void ReadLog(string path)
+        {
+            App.Ui(() => Analyze.captureDataSize = 0);
+            App.Post(() => Main.toolStripButton_LOGFILEREAD.PerformClick());
+            App.AnswerFileDialog(Main.openFileDialog_ANA_LOGREAD, path);
+        }
+
+        [Fact]
+        public void LogSaveWritesTheChosenRecordsAsTextAndCsv()
+        {
+            App.CaptureCycles(2);
+            string text = Path.Combine(App.Dir, "log.txt"), csv = Path.Combine(App.Dir, "log.csv");
+            SaveLog("2", "3", false, text);
+            SaveLog("5", "5", false, csv, 2);
+            App.Ui(() => Save.button_LOG_CANCEL.PerformClick());
+
+            string log = File.ReadAllText(text);
+            Assert.Equal(new[] { "00000002", "00000003" }, Regex.Matches(log, "Recoed#(\\d+)").Cast<Match>().Select(m => m.Groups[1].Value));
+            Assert.Contains(" Length = 16\r\n        +0 +1 +2 +3 +4 +5 +6 +7   +8 +9 +A +B +C +D +E +F\r\n"
+                + "    00: 03 00 01 00 00 80 08 20   34 00 00 00 10 00 00 00 \r\n", log);
+            Assert.Matches("^Recoed#00000005,Captured on [^,]+,Length = 16,04,00,01,00,01,80,08,20,34,00,00,00,20,00,00,00,\r\n$", File.ReadAllText(csv));
+        }
+
+        [Fact]
+        public void BinaryLogIsReadBackAsTheSameRecords()
+        {
+            App.CaptureCycles(2, App.Frames.Replace("20  34 00 00 00 10 00 00 00\n", "20  34 00 00 00 10\n"));
+            string path = Path.Combine(App.Dir, "log.bin");
+            LocalCaptureData[] saved = App.Ui(() => Analyze.localCaptureData.Skip(1).Take(4).ToArray());
+            SaveLog("2", "5", true, path);
+            App.Ui(() => Save.button_LOG_CANCEL.PerformClick());
+            File.Delete(path + "2");
+            Assert.Equal("MlnkAnaB", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(path), 0, 8));
+
+            ReadLog(path);
+            App.WaitFor(() => Analyze.captureDataSize == new FileInfo(path).Length - 40, "the read log");
+            App.WaitForList();
+            Assert.Equal(4, App.Ui(() => Main.listViewEx1.VirtualListSize));
+            Assert.Equal(saved.Select(r => new object[] { r.ul64TimeStamp, r.DstAdr, r.SrcAdr, r.MsgClrl, r.FtLength, r.Data, r.usrFlameHeader }),
+                App.Ui(() => Analyze.localCaptureData.Take(4).Select(r => new object[] { r.ul64TimeStamp, r.DstAdr, r.SrcAdr, r.MsgClrl, r.FtLength, r.Data, r.usrFlameHeader }).ToArray()));
+        }
+
+        [Fact]
+        public void LogSaveRefusesAnEndBeforeTheStartOrPastTheLastRecord()
+        {
+            App.CaptureCycles(2);
+            int records = App.Ui(() => Main.listViewEx1.VirtualListSize);
+            SaveLog("3", "2", false, null);
+            Assert.Equal("Record No Error", App.AnswerMessageBox());
+            SaveLog("1", (records + 1).ToString(), true, null);
+            Assert.Equal("Record No Error", App.AnswerMessageBox());
+            App.Ui(() => Save.button_LOG_CANCEL.PerformClick());
+            Assert.True(App.Ui(() => Main.toolStripButton_LOGSAVE.Enabled));
+        }
+
+        [Fact]
+        public void LogReadRefusesAFileThatIsNotABinaryLog()
+        {
+            string path = Path.Combine(App.Dir, "other.bin");
+            File.WriteAllText(path, "Recoed#00000001 is a text log, not a binary one");
+            ReadLog(path);
+            Assert.Equal("It is not a binary file for MlinkAnalyzer.", App.AnswerMessageBox());
+        }
+    }
+}
