@@ -36,6 +36,15 @@ static char *read_all(const char *file)
     return text;
 }
 
+/* Ends line at its line break and returns the start of the next line. */
+static char *end_line(char *line)
+{
+    char *next = line + strcspn(line, "\r\n");
+    if (*next) *next++ = '\0';
+    while (*next == '\r' || *next == '\n') next++;
+    return next;
+}
+
 /* If line is "[name]", copies name into section and returns 1. */
 static int section_of(const char *line, char *section, size_t size)
 {
@@ -66,15 +75,12 @@ unsigned int GetPrivateProfileString(const char *app, const char *key, const cha
 {
     char *text = read_all(file), *line, *next, *value;
     char section[1024] = "";
-    const char *found = def ? def : "";
     char result[1024];
     int in_app = 0;
 
-    snprintf(result, sizeof result, "%s", found);
+    snprintf(result, sizeof result, "%s", def ? def : "");
     for (line = text; line && *line; line = next) {
-        next = line + strcspn(line, "\r\n");
-        if (*next) *next++ = '\0';
-        while (*next == '\r' || *next == '\n') next++;
+        next = end_line(line);
         if (section_of(line, section, sizeof section)) {
             in_app = strcasecmp(section, app) == 0;
         } else if (in_app && (value = (char *)value_of(line, key)) != NULL) {
@@ -101,9 +107,7 @@ int WritePrivateProfileString(const char *app, const char *key, const char *valu
         return 0;
     }
     for (line = text; line && *line; line = next) {
-        next = line + strcspn(line, "\r\n");
-        if (*next) *next++ = '\0';
-        while (*next == '\r' || *next == '\n') next++;
+        next = end_line(line);
         if (section_of(line, section, sizeof section)) {
             /* Leaving the section without the key: add it at the section's end. */
             if (in_app && !written) {
