@@ -1845,7 +1845,7 @@ namespace DORMELIA
         fRet = true;
 
         // Add Error to Message
-        string szMessage = string.Format(szPrefix + ". ErrorCode=0x{0:8x}", lError);
+        string szMessage = string.Format(szPrefix + ". ErrorCode=0x{0:X8}", lError);
         string sErrDesc = string.Empty;
         if (0 == netana_get_error_description(lError, 256, ref sErrDesc))
         {
