@@ -1946,6 +1946,7 @@ namespace DORMELIA
                   {
                     Analyze.bufOfs = 0;
                     Analyze.ringCnt++;
+                    if (Analyze.ringBuffer == false) break;
                   }
                   for (int j = 0; j < 4; j++)
                   {
@@ -1976,12 +1977,13 @@ namespace DORMELIA
             {
               Analyze.bufOfs = 0;
               pbFlg = true;
+              if (Analyze.ringBuffer == false) break;
             }
           }
 
           Int32 bufs = -1;
           dataCnt = Analyze.blockBufOfs;
-          while (true)
+          while (setFlg != 0)
           {
             if (dataCnt - Analyze.blockBufOfs >= ulDataLen + setFlg) break;
             getFlameInfo2(dataCnt, Analyze.bufSize);

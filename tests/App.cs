@@ -86,13 +86,18 @@ namespace DORMELIA.Tests
         public static string AnswerMessageBox()
         {
             Form box = null;
-            WaitFor(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm")) != null, "a message box");
+            WaitFor(() => (box = OpenMessageBox()) != null, "a message box");
             return Ui(() =>
             {
                 string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                 box.Close();
                 return text;
             });
+        }
+
+        private static Form OpenMessageBox()
+        {
+            return Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "MessageBoxForm");
         }
 
         /// <summary>Waits for the file dialog, types the path into it and presses its Save or Open button.</summary>
@@ -149,7 +154,8 @@ namespace DORMELIA.Tests
 
         public static void WaitForList()
         {
-            WaitFor(() => !GVal.form_Main.backgroundWorker_DISP.IsBusy && GVal.form_Main.toolStripButton_LOGFILEREAD.Enabled, "the record list", 600);
+            WaitFor(() => OpenMessageBox() != null || (!GVal.form_Main.backgroundWorker_DISP.IsBusy && GVal.form_Main.toolStripButton_LOGFILEREAD.Enabled), "the record list", 600);
+            Assert.True(Ui(() => OpenMessageBox() == null), "a message box came up while the list was built");
         }
 
         /// <summary>A capture of a few cycles of the test frames, into a 1 MB buffer.</summary>

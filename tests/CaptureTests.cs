@@ -86,6 +86,19 @@ namespace DORMELIA.Tests
         }
 
         [Fact]
+        public void WithoutTheRingBufferAFullBufferListsEveryWholeRecordFromTheFirstFrame()
+        {
+            App.OpenDevice();
+            App.Capture(() => Analyze.ringCnt >= 1 && Main.toolStripLabel_ANA_PROGRESS.Text == "100%");
+
+            int records = App.Ui(() => Main.listViewEx1.VirtualListSize);
+            Assert.Equal(1024 * 1024 / 40, records);
+            Assert.Equal(records / 6, Analyze.rtryCnt);
+            Assert.Equal(new[] { "FFFF", "0001" }, new[] { Analyze.localCaptureData[0].DstAdr, Analyze.localCaptureData[0].SrcAdr });
+            App.Ui(() => AssertCycles(0, records));
+        }
+
+        [Fact]
         public void ListMenuStepsThroughTheRetries()
         {
             App.CaptureCycles(3);
