@@ -1125,7 +1125,7 @@ namespace DORMELIA
         public static void jumpFilterPositon2(int indexNo)
         {
             
-            GVal.form_Main.listViewEx1.Items[indexNo].Selected = false;
+            if (GVal.form_Main.listViewEx1.SelectedIndices.Contains(indexNo)) GVal.form_Main.listViewEx1.Items[indexNo].Selected = false;
             GVal.form_Main.listViewEx1.Items[indexNo].Focused = false;
 
             int tmp2 = GVal.form_Main.listViewEx1.TopItem.Index;
@@ -1147,7 +1147,7 @@ namespace DORMELIA
 
         public static void jumpRtryPositon(int indexNo)
         {
-            GVal.form_Main.listViewEx1.Items[indexNo].Selected = false;
+            if (GVal.form_Main.listViewEx1.SelectedIndices.Contains(indexNo)) GVal.form_Main.listViewEx1.Items[indexNo].Selected = false;
             GVal.form_Main.listViewEx1.Items[indexNo].Focused = false;
 
             int tmp2 = GVal.form_Main.listViewEx1.TopItem.Index;
@@ -2120,7 +2120,7 @@ namespace DORMELIA
                     filterPosition = selectline;
 
                     GVal.form_Main.ActiveControl = GVal.form_Main.listViewEx1;
-                    GVal.form_Main.listViewEx1.Items[selectline].Selected = false; //この処理がないとリストビューが選択出来ない
+                    if (GVal.form_Main.listViewEx1.SelectedIndices.Contains(selectline)) GVal.form_Main.listViewEx1.Items[selectline].Selected = false; //この処理がないとリストビューが選択出来ない
                     GVal.form_Main.listViewEx1.Items[selectline].Focused = false;
                     GVal.form_Main.listViewEx1.EnsureVisible(GVal.form_Main.listViewEx1.Items.Count - 1);
                     GVal.form_Main.listViewEx1.EnsureVisible(selectline);

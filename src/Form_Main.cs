@@ -3371,7 +3371,7 @@ namespace DORMELIA
           break;
         case 3:
           GVal.form_Main.ActiveControl = GVal.form_Main.listViewEx1;
-          GVal.form_Main.listViewEx1.Items[Analyze.selectlineWorker].Selected = false;
+          if (GVal.form_Main.listViewEx1.SelectedIndices.Contains(Analyze.selectlineWorker)) GVal.form_Main.listViewEx1.Items[Analyze.selectlineWorker].Selected = false;
           GVal.form_Main.listViewEx1.Items[Analyze.selectlineWorker].Focused = false;
           GVal.form_Main.listViewEx1.EnsureVisible(GVal.form_Main.listViewEx1.Items.Count - 1);
           GVal.form_Main.listViewEx1.EnsureVisible(Analyze.selectlineWorker);
@@ -3902,7 +3902,7 @@ namespace DORMELIA
           Analyze.localCaptureData[Analyze.selectline].usrFlameHeader |= 0x00000002;
           Analyze.filterPosition = (int)Analyze.selectline;
           GVal.form_Main.ActiveControl = GVal.form_Main.listViewEx1;
-          GVal.form_Main.listViewEx1.Items[Analyze.selectline].Selected = false;
+          if (GVal.form_Main.listViewEx1.SelectedIndices.Contains(Analyze.selectline)) GVal.form_Main.listViewEx1.Items[Analyze.selectline].Selected = false;
           GVal.form_Main.listViewEx1.Items[Analyze.selectline].Focused = false;
           GVal.form_Main.listViewEx1.EnsureVisible(GVal.form_Main.listViewEx1.Items.Count - 1);
           GVal.form_Main.listViewEx1.EnsureVisible((int)Analyze.selectline);

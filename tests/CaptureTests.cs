@@ -102,6 +102,7 @@ namespace DORMELIA.Tests
         public void ListMenuStepsThroughTheRetries()
         {
             App.CaptureCycles(3);
+            App.Ui(() => Main.listViewEx1.Items[1].Selected = true);
             Func<int> next = () => App.Ui(() => { Main.toolStripMenuItem_ANA_JMPRTRYB.PerformClick(); return Analyze.nowViewRtryPosition; });
             Func<int> previous = () => App.Ui(() => { Main.toolStripMenuItem_ANA_JMPRTRYF.PerformClick(); return Analyze.nowViewRtryPosition; });
             Assert.Equal(new[] { 4, 10, 4 }, new[] { next(), next(), previous() });

@@ -78,6 +78,7 @@ namespace DORMELIA.Tests
             App.CaptureCycles(2);
             int records = App.Ui(() => Main.listViewEx1.VirtualListSize);
             SetPattern("03 00");
+            App.Ui(() => Main.listViewEx1.Items[1].Selected = true);
 
             ToggleFilter();
             Assert.Equal("&Filter\r\n[ ON ]", App.Ui(() => Main.toolStripSplitButton_ANA_FILTER2.Text));
@@ -99,12 +100,15 @@ namespace DORMELIA.Tests
             App.CaptureCycles(2);
             int records = App.Ui(() => Main.listViewEx1.VirtualListSize);
             SetPattern("XX XX 03 00");
+            App.Ui(() => Main.listViewEx1.Items[1].Selected = true);
             App.Ui(() => Main.toolStripSplitButton_ANA_FILTER.PerformButtonClick());
             Assert.True(Analyze.dataFilterFlg);
             Assert.Equal(Enumerable.Range(0, records / 6).Select(c => c * 6 + 3),
                 App.Ui(() => Analyze.filterCaptureData.Take(Main.listViewEx2.VirtualListSize).Select(r => r.iLineNum).ToArray()));
+            App.Ui(() => Main.listViewEx2.Items[1].Selected = true);
             App.Ui(() => Main.toolStripSplitButton_ANA_FILTER.PerformButtonClick());
             Assert.False(Analyze.dataFilterFlg);
+            Assert.Equal(2u, Analyze.localCaptureData[8].usrFlameHeader & 2);
 
             SetPattern("0F");
             ToggleFilter();
