@@ -82,17 +82,28 @@ namespace DORMELIA.Tests
             }
         }
 
+        /// <summary>
+        /// Waits until a window that ShowDialog opened has closed and Mono has left its modal loop:
+        /// a ShowDialog posted before then may never show its window.
+        /// </summary>
+        public static void WaitClosed(Form dialog)
+        {
+            WaitFor(() => !dialog.Visible && !dialog.Modal, "a window to close");
+        }
+
         /// <summary>Waits for a message box, closes it and returns its text.</summary>
         public static string AnswerMessageBox()
         {
             Form box = null;
             WaitFor(() => (box = OpenMessageBox()) != null, "a message box");
-            return Ui(() =>
+            string text = Ui(() =>
             {
-                string text = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
+                string boxText = (string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box);
                 box.Close();
-                return text;
+                return boxText;
             });
+            WaitClosed(box);
+            return text;
         }
 
         private static Form OpenMessageBox()
@@ -112,6 +123,7 @@ namespace DORMELIA.Tests
                 name.Text = path;
                 ok.PerformClick();
             });
+            WaitClosed(ok.FindForm());
         }
 
         /// <summary>Setting, Device tab: DEVICE SCAN and OPEN, with the card seeing the given frames.</summary>
@@ -131,6 +143,7 @@ namespace DORMELIA.Tests
                 setting.button_ANA_OPENCLOSE.PerformClick();
             });
             Ui(() => setting.Close());
+            WaitClosed(setting);
         }
 
         /// <summary>Capture Start, wait for the condition, Capture Stop and wait for the list.</summary>

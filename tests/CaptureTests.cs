@@ -53,6 +53,7 @@ namespace DORMELIA.Tests
             App.WaitFor(() => setting.Visible, "the Setting window");
             App.Ui(() => setting.button_ANA_OPENCLOSE.PerformClick());
             App.Ui(() => setting.Close());
+            App.WaitClosed(setting);
             Assert.Equal("OPEN", App.Ui(() => setting.button_ANA_OPENCLOSE.Text));
             Assert.False(App.Ui(() => Main.toolStripButton_ANA_CAPSTART.Enabled || Main.toolStripButton_ANA_CAPSTS.Enabled || setting.groupBox_ANA_CAPCONFIG2.Enabled));
         }

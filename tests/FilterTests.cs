@@ -32,7 +32,7 @@ namespace DORMELIA.Tests
                 Filter.comboBox_FILTER_AFTERSZIE.SelectedIndex = afterSize;
                 Filter.button_FILTER_OK.PerformClick();
             });
-            App.WaitFor(() => !Filter.Visible, "the Trig Filter Setting window to close");
+            App.WaitClosed(Filter);
         }
 
         /// <summary>The Filter toolbar button, on or off, through its background worker.</summary>
@@ -63,7 +63,7 @@ namespace DORMELIA.Tests
             Assert.Equal("'G' is not a hex digit, X or space.", App.AnswerMessageBox());
             Assert.True(App.Ui(() => Filter.Visible));
             App.Ui(() => Filter.button_FILTER_CANCEL.PerformClick());
-            App.WaitFor(() => !Filter.Visible, "the window to close");
+            App.WaitClosed(Filter);
 
             Assert.Equal(new byte[] { 0, 3 }, Ana_Filter.filterData.Take(2));
             Assert.Equal(new object[] { false, true, 1 }, App.Ui(() => new object[]
