@@ -149,14 +149,20 @@ namespace DORMELIA.Tests
         /// <summary>Capture Start, wait for the condition, Capture Stop and wait for the list.</summary>
         public static void Capture(Func<bool> until, int bufferMB = 1, bool ringBuffer = false)
         {
+            StartCapture(bufferMB, ringBuffer);
+            WaitFor(until, "the capture");
+            StopCapture();
+        }
+
+        /// <summary>Capture Start, into a buffer of the given size, with or without the ring buffer.</summary>
+        public static void StartCapture(int bufferMB = 1, bool ringBuffer = false)
+        {
             Ui(() =>
             {
                 GVal.form_Ana_Setting.numericUpDown_ANA_BUFSIZE.Value = bufferMB;
                 GVal.form_Ana_Setting.checkBox_ANA_ENARING.Checked = ringBuffer;
                 GVal.form_Main.toolStripButton_ANA_CAPSTART.PerformClick();
             });
-            WaitFor(until, "the capture");
-            StopCapture();
         }
 
         public static void StopCapture()

@@ -135,13 +135,8 @@ namespace DORMELIA.Tests
         /// <summary>Trigger on, Capture Start: the capture runs on after the trigger and stops by itself.</summary>
         private static void CaptureUntilTriggered()
         {
-            App.Ui(() =>
-            {
-                Main.toolStripButton_ANA_TRIG.PerformClick();
-                GVal.form_Ana_Setting.numericUpDown_ANA_BUFSIZE.Value = 1;
-                GVal.form_Ana_Setting.checkBox_ANA_ENARING.Checked = false;
-                Main.toolStripButton_ANA_CAPSTART.PerformClick();
-            });
+            App.Ui(() => Main.toolStripButton_ANA_TRIG.PerformClick());
+            App.StartCapture();
             App.WaitFor(() => GVal.form_ANA_AFTERTRIG.Visible, "the after-trigger window");
             App.WaitFor(() => !Analyze.capStartFlg, "the capture to stop");
             App.WaitForList();
