@@ -740,6 +740,8 @@ namespace DORMELIA
                     size += buffSize;
                 } while (buffSize != 0);
 
+                f.Close();
+
                 #endregion
 
                 captureDataSize = (uint)size;
@@ -754,6 +756,7 @@ namespace DORMELIA
                 GVal.form_Main.toolStripLabel_ANA_CAPMAXSIZE.Text = "(MAX " + GVal.form_Ana_Setting.numericUpDown_ANA_BUFSIZE.Value + "MB)";
                 GVal.form_Main.toolStripButton_ANA_SETTING2.Enabled = true; 
                 GVal.form_Main.toolStripSplitButton_ANA_FILTER2.Enabled = true;
+                GVal.form_Main.Cursor = System.Windows.Forms.Cursors.Default;
 
                 System.GC.Collect();
                 #endregion
@@ -1658,19 +1661,21 @@ namespace DORMELIA
         #endregion
 
         #region Sort
+        //kind 0: localCaptureData, 1: filterCaptureData
         public static void quickSort(int kind, ulong left, ulong right)
         {
+            LocalCaptureData[] sortData = (kind == 0) ? localCaptureData : filterCaptureData;
             ulong i = left;
             ulong j = right;
-            ulong pivot = localCaptureData[(left + right) / 2].ul64TimeStamp;
+            ulong pivot = sortData[(left + right) / 2].ul64TimeStamp;
 
             while (true)
             {
-                while(localCaptureData[i].ul64TimeStamp < pivot)
+                while(sortData[i].ul64TimeStamp < pivot)
                 {
                     i++;
                 }
-                while (pivot < localCaptureData[j].ul64TimeStamp)
+                while (pivot < sortData[j].ul64TimeStamp)
                 {
                     j--;
                 }
@@ -1679,24 +1684,32 @@ namespace DORMELIA
                     break;
                 }
 
-                Swap(i, j);
+                Swap(kind, i, j);
                 i++;
                 j--;
 
             }
             if (i > 0 && left < (i - 1) )
             {
-                quickSort(0, left, i - 1);
+                quickSort(kind, left, i - 1);
             }
             if ((j + 1) < right)
             {
-                quickSort(0, j + 1, right);
+                quickSort(kind, j + 1, right);
             }
         }
 
-        private static void Swap(ulong i, ulong j)
+        private static void Swap(int kind, ulong i, ulong j)
         {
             string[] tmp = new string[7];
+
+            if (kind != 0)
+            {
+                LocalCaptureData tmpFilterData = filterCaptureData[i];
+                filterCaptureData[i] = filterCaptureData[j];
+                filterCaptureData[j] = tmpFilterData;
+                return;
+            }
 
             if ((long)i == trigIndex)
             {
@@ -2080,7 +2093,7 @@ namespace DORMELIA
                 
                 if ( dstRow >= 2)
                 {
-                    quickSort(0, 0, dstRow - 1);
+                    quickSort(1, 0, dstRow - 1);
                 }
             
 

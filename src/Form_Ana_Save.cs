@@ -102,6 +102,11 @@ namespace DORMELIA
                         {
                             nextOfs = Analyze.captureDataInfo.nextOfs;
                         }
+                        // Keeps the offset just past record endWork, where the saved data ends.
+                        if (num5 == (this.endWork + 1))
+                        {
+                            num7 = Analyze.captureDataInfo.nextOfs;
+                        }
                         // The walk ends only once size reaches captureSize, so each getFlameInfo
                         // call must make size grow.
                         if (Analyze.captureDataInfo.size >= Analyze.captureDataInfo.captureSize)
@@ -153,7 +158,7 @@ namespace DORMELIA
                     stream.Write(buffer4, 0, 10);
                     stream.Close();
                     stream = new FileStream(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, FileMode.Append, FileAccess.Write);
-                    int num13 = (int) (num7 - nextOfs);
+                    int num13 = (int) ((num7 + Analyze.bufSize - nextOfs) % Analyze.bufSize);
                     buffer5 = Encoding.GetEncoding("shift_jis").GetBytes(num13.ToString("D10"));
                     stream.Write(buffer5, 0, 10);
                     stream.Close();
@@ -272,7 +277,6 @@ namespace DORMELIA
                         num18++;
                     }
                     while (num18 <= this.endWork);
-                    File.WriteAllBytes(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName + "2", Analyze.captureDataBuff);
                 }
                 else
                 {
@@ -642,6 +646,13 @@ namespace DORMELIA
             {
                 File.Delete(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName);
             }
+            // An exception ended DoWork before it gave the controls and the cursor back.
+            else if (e.Error != null)
+            {
+                MessageBox.Show("Write error has occurred.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                this.logResetCtrl();
+                this.chgCursor(0);
+            }
         }
 
         /// <summary>
@@ -765,6 +776,10 @@ namespace DORMELIA
                 if (((baseOfs + (uint) Analyze.captureDataInfo.len) + 0x18) < Analyze.bufSize)
                 {
                     baseOfs = ((baseOfs + ((uint) Analyze.captureDataInfo.len)) + 0x18);
+                }
+                else
+                {
+                    baseOfs = ((baseOfs + ((uint) Analyze.captureDataInfo.len)) + 0x18) - Analyze.bufSize;
                 }
             }
             Analyze.captureDataInfo.size = Analyze.captureDataInfo.size + (uint) Analyze.captureDataInfo.len + 0x18;
@@ -1025,8 +1040,8 @@ namespace DORMELIA
             else
             {
                 // With a filter active, the upper limit is the original line number of the last
-                // filtered row.
-                num2 = Analyze.filterCaptureData[(GVal.form_Main.listViewEx2.VirtualListSize ) - 1].iLineNum;
+                // filtered row, or 0 when no row is filtered.
+                num2 = (GVal.form_Main.listViewEx2.VirtualListSize == 0) ? 0 : Analyze.filterCaptureData[(GVal.form_Main.listViewEx2.VirtualListSize ) - 1].iLineNum;
             }
             flag1 = int.TryParse(this.textBox_LOG_STARTR.Text, NumberStyles.Integer, invariantCulture, out this.startWork);
             if (flag1)

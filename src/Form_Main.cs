@@ -1656,6 +1656,10 @@ namespace DORMELIA
           GVal.form_Main.toolStripLabel_ANA_PROGRESS.Text = "0%";
           GVal.form_Main.timer_ANA_CAP.Start();
         }
+        else
+        {
+          Analyze.capStartFlg = false;
+        }
       }
     }
 
@@ -2669,6 +2673,8 @@ namespace DORMELIA
       subitemSet(sender, e, false);
     }
 
+    private static readonly Font subitemFont = new Font("Cambria", 9);
+
     private void subitemSet(object sender, RetrieveVirtualItemEventArgs e, bool mode)
     {
       if (e.Item == null)
@@ -2709,7 +2715,7 @@ namespace DORMELIA
       else e.Item.Text = iLineNum.ToString("D8");
 
       Color foreColor, backColor;
-      Font font = new Font("Cambria", 9);
+      Font font = subitemFont;
 
       string t = ul64TimeStamp;
       t = t.Insert(RX_BYTES, ":");
@@ -2792,7 +2798,7 @@ namespace DORMELIA
           backColor = Color.FromArgb((int)Analyze.colorData.rtryBa, (int)Analyze.colorData.rtryBr, (int)Analyze.colorData.rtryBg, (int)Analyze.colorData.rtryBb);
         }
       }
-      if ((Analyze.localCaptureData[e.ItemIndex].usrFlameHeader & 0x00000008) == 8)
+      if ((Analyze.localCaptureData[mode ? e.ItemIndex : iLineNum - 1].usrFlameHeader & 0x00000008) == 8)
       {
         foreColor = Color.FromArgb((int)Analyze.colorData.errFa, (int)Analyze.colorData.errFr, (int)Analyze.colorData.errFg, (int)Analyze.colorData.errFb);
         backColor = Color.FromArgb((int)Analyze.colorData.errBa, (int)Analyze.colorData.errBr, (int)Analyze.colorData.errBg, (int)Analyze.colorData.errBb);
@@ -3122,7 +3128,7 @@ namespace DORMELIA
 
       if ((Analyze.nowViewFilterPosition + 1) > ((GVal.form_Main.listViewEx1.VirtualListSize - 1)))
       {
-        Analyze.filterPosition = GVal.form_Main.listViewEx1.VirtualListSize - 1;
+        Analyze.nowViewFilterPosition = GVal.form_Main.listViewEx1.VirtualListSize - 1;
         return;
       }
       test = Analyze.nowViewFilterPosition + 1;
@@ -3843,7 +3849,7 @@ namespace DORMELIA
 
         if (j >= 2)
         {
-          Analyze.quickSort(0, 0, j - 1);
+          Analyze.quickSort(1, 0, j - 1);
         }
 
         Analyze.dataFilterFlg = true;

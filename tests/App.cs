@@ -126,6 +126,14 @@ namespace DORMELIA.Tests
             WaitClosed(ok.FindForm());
         }
 
+        /// <summary>Log File Read of the given file.</summary>
+        public static void ReadLog(string path)
+        {
+            Ui(() => Analyze.captureDataSize = 0);
+            Post(() => GVal.form_Main.toolStripButton_LOGFILEREAD.PerformClick());
+            AnswerFileDialog(GVal.form_Main.openFileDialog_ANA_LOGREAD, path);
+        }
+
         /// <summary>Setting, Device tab: DEVICE SCAN and OPEN, with the card seeing the given frames.</summary>
         public static void OpenDevice(string frames = Frames)
         {

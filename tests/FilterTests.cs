@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Linq;
+using System.Text;
 using Xunit;
 
 namespace DORMELIA.Tests
@@ -21,7 +23,7 @@ namespace DORMELIA.Tests
         }
 
         /// <summary>Trig Filter Setting: the pattern, what triggers, and the share after the trigger; OK.</summary>
-        private static void SetPattern(string pattern, bool onPattern = true, bool onRetry = false, int afterSize = 4)
+        internal static void SetPattern(string pattern, bool onPattern = true, bool onRetry = false, int afterSize = 4)
         {
             OpenFilterWindow();
             App.Ui(() =>
@@ -36,7 +38,7 @@ namespace DORMELIA.Tests
         }
 
         /// <summary>The Filter toolbar button, on or off, through its background worker.</summary>
-        private static void ToggleFilter()
+        internal static void ToggleFilter()
         {
             bool on = Analyze.dataFilterFlg;
             App.Ui(() => Main.toolStripSplitButton_ANA_FILTER2.PerformClick());
@@ -114,6 +116,43 @@ namespace DORMELIA.Tests
             ToggleFilter();
             Assert.Equal(0, App.Ui(() => Main.listViewEx2.VirtualListSize));
             ToggleFilter();
+        }
+
+        [Fact]
+        public void FilterAndQuickFilterLeaveTheRecordListAsItIsWhenTwoFramesShareATimestamp()
+        {
+            // A binary log of a response and a command that two ports took in at the same time,
+            // then the broadcast.
+            string path = Path.Combine(App.Dir, "same-time.bin");
+            string[] frames = App.Frames.Split('\n');
+            using (BinaryWriter log = new BinaryWriter(File.Create(path)))
+            {
+                log.Write(Encoding.ASCII.GetBytes("MlnkAnaB" + "00" + "0000000000" + "0000000000" + "0000000001"));
+                foreach (Tuple<string, ulong> frame in new[] { Tuple.Create(frames[3], 1000UL), Tuple.Create(frames[2], 1000UL), Tuple.Create(frames[1], 2000UL) })
+                {
+                    byte[] bytes = frame.Item1.Substring(2).Split(' ').Where(b => b.Length > 0).Select(b => Convert.ToByte(b, 16)).ToArray();
+                    log.Write(Encoding.ASCII.GetBytes("MlnkHead"));
+                    log.Write(0u);
+                    log.Write((uint)(bytes.Length << 16 | (frame.Item1[0] - '0') << 14));
+                    log.Write(frame.Item2);
+                    log.Write(bytes);
+                }
+            }
+            App.ReadLog(path);
+            App.WaitFor(() => Analyze.captureDataSize == 3 * 40, "the read log");
+            App.WaitForList();
+            Func<string[]> records = () => App.Ui(() => Analyze.localCaptureData.Take(3).Select(r => r.DstAdr).ToArray());
+            string[] read = records();
+            SetPattern("XX XX 01 00");
+
+            ToggleFilter();
+            Assert.Equal(new[] { "0001", "0001" }, App.Ui(() => Analyze.filterCaptureData.Take(Main.listViewEx2.VirtualListSize).Select(r => r.SrcAdr).ToArray()));
+            Assert.Equal(read, records());
+            ToggleFilter();
+            App.Ui(() => Main.toolStripSplitButton_ANA_FILTER.PerformButtonClick());
+            Assert.Equal(2, App.Ui(() => Main.listViewEx2.VirtualListSize));
+            Assert.Equal(read, records());
+            App.Ui(() => Main.toolStripSplitButton_ANA_FILTER.PerformButtonClick());
         }
 
         [Fact]

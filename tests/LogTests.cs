@@ -36,13 +36,6 @@ namespace DORMELIA.Tests
             }
         }
 
-        private static void ReadLog(string path)
-        {
-            App.Ui(() => Analyze.captureDataSize = 0);
-            App.Post(() => Main.toolStripButton_LOGFILEREAD.PerformClick());
-            App.AnswerFileDialog(Main.openFileDialog_ANA_LOGREAD, path);
-        }
-
         [Fact]
         public void LogSaveWritesTheChosenRecordsAsTextAndCsv()
         {
@@ -67,10 +60,10 @@ namespace DORMELIA.Tests
             LocalCaptureData[] saved = App.Ui(() => Analyze.localCaptureData.Skip(1).Take(4).ToArray());
             SaveLog("2", "5", true, path);
             App.Ui(() => Save.button_LOG_CANCEL.PerformClick());
-            File.Delete(path + "2");
             Assert.Equal("MlnkAnaB", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(path), 0, 8));
+            Assert.Equal((new FileInfo(path).Length - 40).ToString("D10"), System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(path), 20, 10));
 
-            ReadLog(path);
+            App.ReadLog(path);
             App.WaitFor(() => Analyze.captureDataSize == new FileInfo(path).Length - 40, "the read log");
             App.WaitForList();
             Assert.Equal(4, App.Ui(() => Main.listViewEx1.VirtualListSize));
@@ -87,8 +80,30 @@ namespace DORMELIA.Tests
             Assert.Equal("Record No Error", App.AnswerMessageBox());
             SaveLog("1", (records + 1).ToString(), true, null);
             Assert.Equal("Record No Error", App.AnswerMessageBox());
+            FilterTests.SetPattern("0F");
+            FilterTests.ToggleFilter();
+            SaveLog("1", "1", false, null);
+            Assert.Equal("Record No Error", App.AnswerMessageBox());
+            FilterTests.ToggleFilter();
             App.Ui(() => Save.button_LOG_CANCEL.PerformClick());
             Assert.True(App.Ui(() => Main.toolStripButton_LOGSAVE.Enabled));
+        }
+
+        [Fact]
+        public void LogSaveTellsOfAFailedWriteAndGivesTheControlsBack()
+        {
+            App.OpenDevice();
+            App.Capture(() => Analyze.ringCnt >= 1);
+            string dir = Path.Combine(App.Dir, "removed"), path = Path.Combine(dir, "log.txt");
+            Directory.CreateDirectory(dir);
+            File.Delete(path);
+            SaveLog("1", App.Ui(() => Main.listViewEx1.VirtualListSize).ToString(), false, null);
+            App.AnswerFileDialog(Main.saveFileDialog_ANA_LOGSAVE, path);
+            App.WaitFor(() => Analyze.logSaveChk, "the save to start");
+            Directory.Delete(dir, true);
+            Assert.Equal("Write error has occurred.", App.AnswerMessageBox());
+            Assert.True(App.Ui(() => Main.toolStripButton_LOGSAVE.Enabled && !Analyze.logSaveChk));
+            App.Ui(() => Save.button_LOG_CANCEL.PerformClick());
         }
 
         [Fact]
@@ -96,7 +111,7 @@ namespace DORMELIA.Tests
         {
             string path = Path.Combine(App.Dir, "other.bin");
             File.WriteAllText(path, "Recoed#00000001 is a text log, not a binary one");
-            ReadLog(path);
+            App.ReadLog(path);
             Assert.Equal("It is not a binary file for MlinkAnalyzer.", App.AnswerMessageBox());
         }
     }
