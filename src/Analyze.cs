@@ -1701,8 +1701,6 @@ namespace DORMELIA
 
         private static void Swap(int kind, ulong i, ulong j)
         {
-            string[] tmp = new string[7];
-
             if (kind != 0)
             {
                 LocalCaptureData tmpFilterData = filterCaptureData[i];
@@ -1710,6 +1708,8 @@ namespace DORMELIA
                 filterCaptureData[j] = tmpFilterData;
                 return;
             }
+
+            string[] tmp = new string[7];
 
             if ((long)i == trigIndex)
             {

@@ -60,8 +60,9 @@ namespace DORMELIA.Tests
             LocalCaptureData[] saved = App.Ui(() => Analyze.localCaptureData.Skip(1).Take(4).ToArray());
             SaveLog("2", "5", true, path);
             App.Ui(() => Save.button_LOG_CANCEL.PerformClick());
-            Assert.Equal("MlnkAnaB", System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(path), 0, 8));
-            Assert.Equal((new FileInfo(path).Length - 40).ToString("D10"), System.Text.Encoding.ASCII.GetString(File.ReadAllBytes(path), 20, 10));
+            byte[] log = File.ReadAllBytes(path);
+            Assert.Equal("MlnkAnaB", System.Text.Encoding.ASCII.GetString(log, 0, 8));
+            Assert.Equal((log.Length - 40).ToString("D10"), System.Text.Encoding.ASCII.GetString(log, 20, 10));
 
             App.ReadLog(path);
             App.WaitFor(() => Analyze.captureDataSize == new FileInfo(path).Length - 40, "the read log");
@@ -92,15 +93,24 @@ namespace DORMELIA.Tests
         [Fact]
         public void LogSaveTellsOfAFailedWriteAndGivesTheControlsBack()
         {
-            App.OpenDevice();
-            App.Capture(() => Analyze.ringCnt >= 1);
-            string dir = Path.Combine(App.Dir, "removed"), path = Path.Combine(dir, "log.txt");
+            App.CaptureCycles(2);
+            // The folder that the log goes to is moved away once the save has checked the file,
+            // before the save's worker writes to it.
+            string dir = Path.Combine(App.Dir, "moved"), path = Path.Combine(dir, "log.txt");
+            foreach (string folder in new[] { dir, dir + "-away" }.Where(Directory.Exists))
+            {
+                Directory.Delete(folder, true);
+            }
             Directory.CreateDirectory(dir);
-            File.Delete(path);
-            SaveLog("1", App.Ui(() => Main.listViewEx1.VirtualListSize).ToString(), false, null);
+            EventHandler moveAway = null;
+            moveAway = (sender, e) =>
+            {
+                Save.progressBar_LOGSAVE.VisibleChanged -= moveAway;
+                Directory.Move(dir, dir + "-away");
+            };
+            App.Ui(() => Save.progressBar_LOGSAVE.VisibleChanged += moveAway);
+            SaveLog("1", "12", false, null);
             App.AnswerFileDialog(Main.saveFileDialog_ANA_LOGSAVE, path);
-            App.WaitFor(() => Analyze.logSaveChk, "the save to start");
-            Directory.Delete(dir, true);
             Assert.Equal("Write error has occurred.", App.AnswerMessageBox());
             Assert.True(App.Ui(() => Main.toolStripButton_LOGSAVE.Enabled && !Analyze.logSaveChk));
             App.Ui(() => Save.button_LOG_CANCEL.PerformClick());
