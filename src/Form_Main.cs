@@ -1800,15 +1800,15 @@ namespace DORMELIA
           tPassFilter = new NETANA_FILTER_T(16);
           tStopFilter = new NETANA_FILTER_T(16);
 
-          tPassFilter.pbMask[MIN_IFG] = 0xFF;
-          tPassFilter.pbValue[MIN_IFG] = ETHERNET_TYPE_IP;
-          tPassFilter.pbMask[MIN_IFG + 1] = 0xFF;
-          tPassFilter.pbValue[MIN_IFG + 1] = 0x00;
+          tPassFilter.pbMask[12] = 0xFF;
+          tPassFilter.pbValue[12] = ETHERNET_TYPE_IP;
+          tPassFilter.pbMask[13] = 0xFF;
+          tPassFilter.pbValue[13] = 0x00;
 
-          tStopFilter.pbMask[MIN_IFG] = 0xFF;
-          tStopFilter.pbValue[MIN_IFG] = ETHERNET_TYPE_IP;
-          tStopFilter.pbMask[MIN_IFG + 1] = 0xFF;
-          tStopFilter.pbValue[MIN_IFG + 1] = ETHERNET_TYPE_TCP;
+          tStopFilter.pbMask[12] = 0xFF;
+          tStopFilter.pbValue[12] = ETHERNET_TYPE_IP;
+          tStopFilter.pbMask[13] = 0xFF;
+          tStopFilter.pbValue[13] = ETHERNET_TYPE_TCP;
 
           ulPassCount = 0x80800001;
           break;
@@ -2506,7 +2506,7 @@ namespace DORMELIA
         retVal = UnsafeCall.unsafe_chg_ToByteArray2(ref Analyze.captureDataBuff[0], ofs, 2);
       }
 
-      return (UInt16)retVal >> MIN_IFG;
+      return (UInt16)retVal >> 12;
     }
 
     public void setRtryFlg(UInt32 ofs)
@@ -2718,7 +2718,7 @@ namespace DORMELIA
       Font font = subitemFont;
 
       string t = ul64TimeStamp;
-      t = t.Insert(RX_BYTES, ":");
+      t = t.Insert(11, ":");
       t = t.Insert(15, ":");
       t = t.Insert(19, ":");
 
@@ -2913,7 +2913,7 @@ namespace DORMELIA
                 GVal.form_Main.label_ANA_ORIDATA.BackColor = SystemColors.Window;
               }
               tmp = ul64TimeStamp;
-              tmp = tmp.Insert(RX_BYTES, ":");
+              tmp = tmp.Insert(11, ":");
               tmp = tmp.Insert(15, ":");
               tmp = tmp.Insert(19, ":");
               if (iLineNum == -1)
