@@ -47,7 +47,7 @@ namespace DORMELIA
     private const int                      RX_BYTES          = 11;
     private const int                      MIN_IFG           = 12;
 
-    public static UInt32 test = 0;
+    public static UInt32 listItemCount = 0;
     int oldWidth;
     int oldHeight;
 
@@ -2102,8 +2102,8 @@ namespace DORMELIA
         else
         {
           Analyze.captureDataInfo2.portNo |= (uint)((UnsafeCall.unsafe_chg_ToByteArray2(ref Analyze.captureDataBuff[0], baseOfs + 8 + 4, 4) & 0xc000) >> 14);
-          UInt64 temporaryVariable = UnsafeCall.unsafe_chg_ToByteArray2(ref Analyze.captureDataBuff[0], baseOfs + 8 + 4, 4);
-          Analyze.captureDataInfo2.len = ((UInt32)temporaryVariable & 0xffff0000) >> 16;
+          UInt64 tmpLen = UnsafeCall.unsafe_chg_ToByteArray2(ref Analyze.captureDataBuff[0], baseOfs + 8 + 4, 4);
+          Analyze.captureDataInfo2.len = ((UInt32)tmpLen & 0xffff0000) >> 16;
           if (Analyze.captureDataInfo2.len + 24 > captureSize)
           {
             return; //VOIDの場合はRETURN
@@ -2123,8 +2123,8 @@ namespace DORMELIA
       else
       {
         Analyze.captureDataInfo2.portNo |= (uint)((UnsafeCall.unsafe_chg_ToByteArray2(ref Analyze.captureDataBuff[0], baseOfs + 8 + 4, 4) & 0xc000) >> 14);
-        UInt64 temporaryVariable = UnsafeCall.unsafe_chg_ToByteArray2(ref Analyze.captureDataBuff[0], baseOfs + 8 + 4, 4);
-        Analyze.captureDataInfo2.len = ((UInt32)temporaryVariable & 0xffff0000) >> 16;
+        UInt64 tmpLen = UnsafeCall.unsafe_chg_ToByteArray2(ref Analyze.captureDataBuff[0], baseOfs + 8 + 4, 4);
+        Analyze.captureDataInfo2.len = ((UInt32)tmpLen & 0xffff0000) >> 16;
 
         if ((Analyze.captureDataInfo2.len + 24) > captureSize)
         {
@@ -2272,7 +2272,7 @@ namespace DORMELIA
     private delegate void clearListViewDelegate2();
     public void clearListView2()
     {
-      test = (uint)GVal.form_Main.listViewEx1.Items.Count;
+      listItemCount = (uint)GVal.form_Main.listViewEx1.Items.Count;
     }
 
     private delegate void clearListViewDelegate3();
@@ -2842,7 +2842,7 @@ namespace DORMELIA
 
       if (!Analyze.capStartFlg)
       {
-        int test, selectCount, lineNo;
+        int flameLength, selectCount, lineNo;
 
         if (!Analyze.dataFilterFlg)
         {
@@ -2893,7 +2893,7 @@ namespace DORMELIA
             Data = Analyze.filterCaptureData[Analyze.selectIndexNo].Data;
           }
 
-          test = (int)((ui32FlameHeader & 0xFFFF0000) >> 16);
+          flameLength = (int)((ui32FlameHeader & 0xFFFF0000) >> 16);
 
           sendStr = "";
           {
@@ -2920,8 +2920,8 @@ namespace DORMELIA
                 u = "";
               else u = iLineNum.ToString("D8");
 
-              sendStr = "Recoed#" + u + "         [" + str + "] Captured on " + pcDate + " at " + tmp + " Length = " + test.ToString() + "\r\n"+ "\r\n";
-              sendStr += "Frame Data [Length = " + test.ToString() + "]\r\n";
+              sendStr = "Recoed#" + u + "         [" + str + "] Captured on " + pcDate + " at " + tmp + " Length = " + flameLength.ToString() + "\r\n"+ "\r\n";
+              sendStr += "Frame Data [Length = " + flameLength.ToString() + "]\r\n";
               sendStr += "        +0 +1 +2 +3 +4 +5 +6 +7   +8 +9 +A +B +C +D +E +F\r\n";
               lineNo = 0;
               sendStr += "    " + (lineNo * 16).ToString("D2") + ": ";
@@ -3001,7 +3001,7 @@ namespace DORMELIA
 
               str = "";
 
-              for (i = 0; i < (test - 8); i++)
+              for (i = 0; i < (flameLength - 8); i++)
               {
                 str += Data.Substring(i * 3, 3);
                 backTmp = Data.Substring(i * 3, 2);
@@ -3098,7 +3098,7 @@ namespace DORMELIA
 
     private void toolStripMenuItem_ANA_JMPFILTF_Click(object sender, EventArgs e)
     {
-      int test;
+      int indexNo;
       foreach (int selectx in listViewItemSelection)
       {
       }
@@ -3108,12 +3108,12 @@ namespace DORMELIA
         Analyze.nowViewFilterPosition = 0;
         return;
       }
-      for (test = Analyze.nowViewFilterPosition - 1; test >= 0; test--)
+      for (indexNo = Analyze.nowViewFilterPosition - 1; indexNo >= 0; indexNo--)
       {
-        if ((Analyze.localCaptureData[test].usrFlameHeader & 0x00000002) == 0x00000002)
+        if ((Analyze.localCaptureData[indexNo].usrFlameHeader & 0x00000002) == 0x00000002)
         {
-          Analyze.jumpFilterPositon2(test);
-          Analyze.nowViewFilterPosition = test;
+          Analyze.jumpFilterPositon2(indexNo);
+          Analyze.nowViewFilterPosition = indexNo;
           break;
         }
       }
@@ -3121,7 +3121,7 @@ namespace DORMELIA
 
     private void toolStripMenuItem_ANA_JMPFILTB_Click(object sender, EventArgs e)
     {
-      int test;
+      int indexNo;
       foreach (int selectx in listViewItemSelection)
       {
       }
@@ -3131,17 +3131,17 @@ namespace DORMELIA
         Analyze.nowViewFilterPosition = GVal.form_Main.listViewEx1.VirtualListSize - 1;
         return;
       }
-      test = Analyze.nowViewFilterPosition + 1;
-      for (; test < GVal.form_Main.listViewEx1.VirtualListSize; test++)
+      indexNo = Analyze.nowViewFilterPosition + 1;
+      for (; indexNo < GVal.form_Main.listViewEx1.VirtualListSize; indexNo++)
       {
-        if ((Analyze.localCaptureData[test].usrFlameHeader & 0x00000002) == 0x00000002)
+        if ((Analyze.localCaptureData[indexNo].usrFlameHeader & 0x00000002) == 0x00000002)
         {
-          Analyze.jumpFilterPositon2(test);
-          Analyze.nowViewFilterPosition = test;
+          Analyze.jumpFilterPositon2(indexNo);
+          Analyze.nowViewFilterPosition = indexNo;
           break;
         }
       }
-      if (test >= GVal.form_Main.listViewEx1.VirtualListSize)
+      if (indexNo >= GVal.form_Main.listViewEx1.VirtualListSize)
       {
         Analyze.nowViewFilterPosition = GVal.form_Main.listViewEx1.VirtualListSize;
       }
@@ -3149,7 +3149,7 @@ namespace DORMELIA
 
     private void toolStripMenuItem_ANA_JMPRTRYF_Click(object sender, EventArgs e)
     {
-      int test;
+      int indexNo;
       foreach (int selectx in listViewItemSelection)
       {
       }
@@ -3159,12 +3159,12 @@ namespace DORMELIA
         Analyze.nowViewRtryPosition = 0;
         return;
       }
-      for (test = Analyze.nowViewRtryPosition - 1; test >= 0; test--)
+      for (indexNo = Analyze.nowViewRtryPosition - 1; indexNo >= 0; indexNo--)
       {
-        if ((Analyze.localCaptureData[test].usrFlameHeader & 0x00000004) == 0x00000004)
+        if ((Analyze.localCaptureData[indexNo].usrFlameHeader & 0x00000004) == 0x00000004)
         {
-          Analyze.jumpRtryPositon(test);
-          Analyze.nowViewRtryPosition = test;
+          Analyze.jumpRtryPositon(indexNo);
+          Analyze.nowViewRtryPosition = indexNo;
           break;
         }
       }
@@ -3172,7 +3172,7 @@ namespace DORMELIA
 
     private void toolStripMenuItem_ANA_JMPRTRYB_Click(object sender, EventArgs e)
     {
-      int test;
+      int indexNo;
       foreach (int selectx in listViewItemSelection)
       {
       }
@@ -3182,17 +3182,17 @@ namespace DORMELIA
         Analyze.nowViewRtryPosition = GVal.form_Main.listViewEx1.VirtualListSize - 1;
         return;
       }
-      test = Analyze.nowViewRtryPosition + 1;
-      for (; test < GVal.form_Main.listViewEx1.VirtualListSize; test++)
+      indexNo = Analyze.nowViewRtryPosition + 1;
+      for (; indexNo < GVal.form_Main.listViewEx1.VirtualListSize; indexNo++)
       {
-        if ((Analyze.localCaptureData[test].usrFlameHeader & 0x00000004) == 0x00000004)
+        if ((Analyze.localCaptureData[indexNo].usrFlameHeader & 0x00000004) == 0x00000004)
         {
-          Analyze.jumpRtryPositon(test);
-          Analyze.nowViewRtryPosition = test;
+          Analyze.jumpRtryPositon(indexNo);
+          Analyze.nowViewRtryPosition = indexNo;
           break;
         }
       }
-      if (test >= GVal.form_Main.listViewEx1.VirtualListSize)
+      if (indexNo >= GVal.form_Main.listViewEx1.VirtualListSize)
       {
         Analyze.nowViewRtryPosition = GVal.form_Main.listViewEx1.VirtualListSize;
       }
@@ -3388,7 +3388,7 @@ namespace DORMELIA
 
     private void backgroundWorker_DISP_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
     {
-      UInt32 test2, j, flameLen;
+      UInt32 checkPoint, j, flameLen;
       uint cnt = 0;
       int processVal;
       bool cnt2Flg = false;
@@ -3404,7 +3404,7 @@ namespace DORMELIA
 
       Analyze.CapMemAdr = UnsafeCall.unsafe_get_ByteArrayAdr(ref Analyze.captureDataBuff[0]);
 
-      test2 = 0;
+      checkPoint = 0;
 
       Analyze.getTopAddress();
       Analyze.getCaptureSize(Analyze.captureDataInfo.baseOfs);
@@ -3419,9 +3419,9 @@ namespace DORMELIA
       while (true)
       {
         Analyze.getFlameInfo(Analyze.captureDataInfo.nextOfs, Analyze.captureDataInfo.captureSize);
-        test2 = Analyze.captureDataInfo.size;
+        checkPoint = Analyze.captureDataInfo.size;
         flameLen = (UInt32)Analyze.captureDataInfo.len;
-        if ((test2 == 0) || (test2 > Analyze.captureDataInfo.captureSize))
+        if ((checkPoint == 0) || (checkPoint > Analyze.captureDataInfo.captureSize))
         {
           break;
         }
@@ -3431,19 +3431,19 @@ namespace DORMELIA
       Analyze.lineCnt = cnt;
 
 
-      test2 = Analyze.captureDataInfo.baseOfs;
+      checkPoint = Analyze.captureDataInfo.baseOfs;
       cnt2Flg = false;
       UInt32 tmpHstop = 0;
 
       for (j = 0; j < cnt; j++)
       {
-        test2 = Analyze.makeDispData(test2, j, ref cnt2Flg);
+        checkPoint = Analyze.makeDispData(checkPoint, j, ref cnt2Flg);
         if (cnt2Flg == false)
         {
           break;
         }
 
-        if ((test2 >= Analyze.bufSize / 2) && (tmpHstop == 0))
+        if ((checkPoint >= Analyze.bufSize / 2) && (tmpHstop == 0))
         {
           tmpHstop = 1;
           GC.Collect();
