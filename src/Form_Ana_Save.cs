@@ -44,20 +44,20 @@ namespace DORMELIA
         {
             int lastWork;
             bool chk;
-            string str = "MlnkAnaB";
+            string checkData = "MlnkAnaB";
             char[] chArray = new char[8];
             byte[] buffer = new byte[8];
             // Text and CSV output is written in Shift_JIS.
             Encoding encoding = Encoding.GetEncoding("Shift_JIS");
             BackgroundWorker worker = (BackgroundWorker) sender;
-            chgCursorDelegate method = new chgCursorDelegate(this.chgCursor);
+            chgCursorDelegate cursorDelegate = new chgCursorDelegate(this.chgCursor);
             // DoWork runs off the UI thread, so the cursor and control changes go through Invoke.
-            this.Invoke(method, new object[] { 1 });
+            this.Invoke(cursorDelegate, new object[] { 1 });
             chk = false;
-            int num4 = 0;
-            int num1 = 0;
-            int num2 = num4;
-            int num3 = num1;
+            int dataCnt = 0;
+            int ringFlag = 0;
+            int recordCnt = 0;
+            int sleepCnt = 0;
             if (GVal.form_Ana_Save.radioButton_LOG_BINARY.Checked)
             {
                 lastWork = GVal.form_Main.listViewEx1.VirtualListSize;
@@ -81,7 +81,7 @@ namespace DORMELIA
                 File.Delete(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName);
                 if (GVal.form_Ana_Save.radioButton_LOG_BINARY.Checked)
                 {
-                    uint[] numArray;
+                    uint[] recordOfs;
                     FileStream stream;
                     byte[] buffer2;
                     byte[] buffer3;
@@ -91,21 +91,21 @@ namespace DORMELIA
                     Analyze.getTopAddress();
                     Analyze.getCaptureSize(Analyze.captureDataInfo.baseOfs);
                     Analyze.captureDataInfo.nextOfs = Analyze.captureDataInfo.baseOfs;
-                    int num5 = 0;
-                    uint nextOfs = 0;
-                    uint num7 = 0;
-                    num2 = 0;
+                    int recordNo = 0;
+                    uint startOfs = 0;
+                    uint endOfs = 0;
+                    recordCnt = 0;
                     while (true)
                     {
                         // Keeps the offset of record startWork so the copy loop can start there.
-                        if (num5 == this.startWork)
+                        if (recordNo == this.startWork)
                         {
-                            nextOfs = Analyze.captureDataInfo.nextOfs;
+                            startOfs = Analyze.captureDataInfo.nextOfs;
                         }
                         // Keeps the offset just past record endWork, where the saved data ends.
-                        if (num5 == (this.endWork + 1))
+                        if (recordNo == (this.endWork + 1))
                         {
-                            num7 = Analyze.captureDataInfo.nextOfs;
+                            endOfs = Analyze.captureDataInfo.nextOfs;
                         }
                         // The walk ends only once size reaches captureSize, so each getFlameInfo
                         // call must make size grow.
@@ -114,26 +114,26 @@ namespace DORMELIA
                             break;
                         }
                         Analyze.getFlameInfo(Analyze.captureDataInfo.nextOfs, Analyze.captureDataInfo.captureSize);
-                        num5++;
-                        num2++;
+                        recordNo++;
+                        recordCnt++;
                     }
-                    // numArray gets one slot per counted record and holds each record's start
+                    // recordOfs gets one slot per counted record and holds each record's start
                     // offset, from a second walk that starts at baseOfs.
-                    numArray = new uint[num2 - 1 + 1];
+                    recordOfs = new uint[recordCnt];
                     Analyze.captureDataInfo.nextOfs = Analyze.captureDataInfo.baseOfs;
-                    for (num5 = 0; num5 <= (num2 - 1); num5++)
+                    for (recordNo = 0; recordNo < recordCnt; recordNo++)
                     {
-                        numArray[num5] = Analyze.captureDataInfo.nextOfs;
+                        recordOfs[recordNo] = Analyze.captureDataInfo.nextOfs;
                         Analyze.getFlameInfo(Analyze.captureDataInfo.nextOfs, Analyze.captureDataInfo.captureSize);
                     }
                     stream = new FileStream(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, FileMode.Append, FileAccess.Write);
                     // Header layout: the 8 tag bytes, a 1-digit field, another 1-digit field, then
                     // three 10-digit decimal fields, 40 bytes in all. Each piece is appended in
                     // this order, and the digits take one byte each in Shift_JIS.
-                    chArray = str.ToCharArray(0, 8);
-                    for (num5 = 0; num5 <= 7; num5++)
+                    chArray = checkData.ToCharArray(0, 8);
+                    for (int i = 0; i < 8; i++)
                     {
-                        buffer[num5] = (byte) chArray[num5];
+                        buffer[i] = (byte) chArray[i];
                     }
                     stream.Write(buffer, 0, 8);
                     stream.Close();
@@ -144,13 +144,13 @@ namespace DORMELIA
                     stream = new FileStream(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, FileMode.Append, FileAccess.Write);
                     if (Analyze.ringBuffer)
                     {
-                        num1 = 0;
+                        ringFlag = 0;
                     }
                     else
                     {
-                        num1 = 0;
+                        ringFlag = 0;
                     }
-                    buffer3 = Encoding.GetEncoding("shift_jis").GetBytes(num1.ToString("D1"));
+                    buffer3 = Encoding.GetEncoding("shift_jis").GetBytes(ringFlag.ToString("D1"));
                     stream.Write(buffer3, 0, 1);
                     stream.Close();
                     stream = new FileStream(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, FileMode.Append, FileAccess.Write);
@@ -158,45 +158,45 @@ namespace DORMELIA
                     stream.Write(buffer4, 0, 10);
                     stream.Close();
                     stream = new FileStream(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, FileMode.Append, FileAccess.Write);
-                    int num13 = (int) ((num7 + Analyze.bufSize - nextOfs) % Analyze.bufSize);
-                    buffer5 = Encoding.GetEncoding("shift_jis").GetBytes(num13.ToString("D10"));
+                    int fieldValue = (int) ((endOfs + Analyze.bufSize - startOfs) % Analyze.bufSize);
+                    buffer5 = Encoding.GetEncoding("shift_jis").GetBytes(fieldValue.ToString("D10"));
                     stream.Write(buffer5, 0, 10);
                     stream.Close();
                     stream = new FileStream(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, FileMode.Append, FileAccess.Write);
                     // The last header field is the buffer size taken from the settings dialog.
-                    num13 = (int) GVal.form_Ana_Setting.numericUpDown_ANA_BUFSIZE.Value;
-                    buffer6 = Encoding.GetEncoding("shift_jis").GetBytes(num13.ToString("D10"));
+                    fieldValue = (int) GVal.form_Ana_Setting.numericUpDown_ANA_BUFSIZE.Value;
+                    buffer6 = Encoding.GetEncoding("shift_jis").GetBytes(fieldValue.ToString("D10"));
                     stream.Write(buffer6, 0, 10);
                     stream.Close();
                     // Positions the walk at record startWork before the copy loop.
-                    Analyze.captureDataInfo.nextOfs = nextOfs;
+                    Analyze.captureDataInfo.nextOfs = startOfs;
                     uint offset = 0;
-                    uint num10 = 0;
-                    int num18 = this.startWork;
-                    int num11 = num18;
-                    int num12 = num18;
+                    uint recordSize = 0;
+                    recordNo = this.startWork;
+                    int forwardNo;
+                    int backNo;
                     do
                     {
-                        int num16;
+                        int progress;
                         // Cancellation is checked once per record. Setting e.Cancel makes
                         // RunWorkerCompleted see Cancelled and delete the file.
                         if (worker.CancellationPending)
                         {
                             this.Invoke(new logResetCtrlDelegate(this.logResetCtrl));
                             e.Cancel = true;
-                            this.Invoke(method, new object[] { 0 });
+                            this.Invoke(cursorDelegate, new object[] { 0 });
                             GC.Collect();
                             return;
                         }
                         if (this.startWork != this.endWork)
                         {
-                            // For example, startWork 10, endWork 20 and num18 15 give 50 %. No
+                            // For example, startWork 10, endWork 20 and recordNo 15 give 50 %. No
                             // progress is reported when only one record is saved, which also
                             // avoids dividing by zero.
-                            num16 = (int) ((((double) (num18 - this.startWork)) / ((double) (this.endWork - this.startWork))) * 100.0);
-                            worker.ReportProgress(num16);
+                            progress = (int) ((double) (recordNo - this.startWork) / (this.endWork - this.startWork) * 100.0);
+                            worker.ReportProgress(progress);
                         }
-                        chk = this.timestamp_chk(numArray[num18], ref num10, num18);
+                        chk = this.timestamp_chk(recordOfs[recordNo], ref recordSize, recordNo);
                         if (chk)
                         {
                             offset = Analyze.captureDataInfo.nextOfs;
@@ -204,48 +204,48 @@ namespace DORMELIA
                         else
                         {
                             bool found = false;
-                            bool flag3 = false;
-                            bool flag4 = false;
-                            num12 = num11 = num18;
-                            // Searches outward from num18, one step back and then one step forward
-                            // per pass, so the nearest offset whose timestamp matches row num18
-                            // wins, with the earlier side taking priority at equal distance. The
-                            // loop runs until a match is found or both ends of numArray are
-                            // passed.
+                            bool backEnd = false;
+                            bool forwardEnd = false;
+                            backNo = forwardNo = recordNo;
+                            // Searches outward from recordNo, one step back and then one step
+                            // forward per pass, so the nearest offset whose timestamp matches row
+                            // recordNo wins, with the earlier side taking priority at equal
+                            // distance. The loop runs until a match is found or both ends of
+                            // recordOfs are passed.
                             do
                             {
-                                num12 += -1;
-                                if (num12 < 0)
+                                backNo--;
+                                if (backNo < 0)
                                 {
-                                    flag3 = true;
+                                    backEnd = true;
                                 }
                                 else
                                 {
-                                    chk = this.timestamp_chk(numArray[num12], ref num10, num18);
+                                    chk = this.timestamp_chk(recordOfs[backNo], ref recordSize, recordNo);
                                     if (chk)
                                     {
-                                        offset = numArray[num12];
+                                        offset = recordOfs[backNo];
                                         found = true;
                                         break;
                                     }
                                 }
-                                num11++;
-                                if (num11 > (num2 - 1))
+                                forwardNo++;
+                                if (forwardNo > (recordCnt - 1))
                                 {
-                                    flag4 = true;
+                                    forwardEnd = true;
                                 }
                                 else
                                 {
-                                    chk = this.timestamp_chk(numArray[num11], ref num10, num18);
+                                    chk = this.timestamp_chk(recordOfs[forwardNo], ref recordSize, recordNo);
                                     if (chk)
                                     {
-                                        offset = numArray[num11];
+                                        offset = recordOfs[forwardNo];
                                         found = true;
                                         break;
                                     }
                                 }
                             }
-                            while (!flag4 || !flag3);
+                            while (!forwardEnd || !backEnd);
                             // No offset matched. This path does not set e.Cancel, so
                             // RunWorkerCompleted keeps whatever part of the file was already
                             // written.
@@ -253,41 +253,40 @@ namespace DORMELIA
                             {
                                 MessageBox.Show("Write error has occurred.", "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                                 this.Invoke(new logResetCtrlDelegate(this.logResetCtrl));
-                                this.Invoke(method, new object[] { 0 });
+                                this.Invoke(cursorDelegate, new object[] { 0 });
                                 GC.Collect();
                                 return;
                             }
                         }
                         stream = new FileStream(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, FileMode.Append, FileAccess.Write);
                         // The record wraps the ring buffer, so it is written as the tail and then
-                        // the head. For example, with bufSize 1000, offset 990 and num10 30, bytes
-                        // 990..999 are written first and then bytes 0..19.
-                        if ((offset + num10) > Analyze.bufSize)
+                        // the head. For example, with bufSize 1000, offset 990 and recordSize 30,
+                        // bytes 990..999 are written first and then bytes 0..19.
+                        if ((offset + recordSize) > Analyze.bufSize)
                         {
                             stream.Write(Analyze.captureDataBuff, (int) offset, (int) (Analyze.bufSize - offset));
-                            stream.Write(Analyze.captureDataBuff, 0, (int) ((offset + num10) - Analyze.bufSize));
+                            stream.Write(Analyze.captureDataBuff, 0, (int) ((offset + recordSize) - Analyze.bufSize));
                             stream.Close();
                         }
                         else
                         {
-                            stream.Write(Analyze.captureDataBuff, (int) offset, (int) num10);
+                            stream.Write(Analyze.captureDataBuff, (int) offset, (int) recordSize);
                             stream.Close();
                         }
                         Analyze.getFlameInfo(Analyze.captureDataInfo.nextOfs, Analyze.captureDataInfo.captureSize);
-                        num18++;
+                        recordNo++;
                     }
-                    while (num18 <= this.endWork);
+                    while (recordNo <= this.endWork);
                 }
                 else
                 {
-                    int num19;
-                    int num20;
-                    string str3 = "";
+                    int recordNo;
+                    int progress;
+                    string logText = "";
                     int filterIndex = this.startWork;
-                    for (num19 = this.startWork; num19 <= lastWork; num19++)
+                    for (recordNo = this.startWork; recordNo <= lastWork; recordNo++)
                     {
-                        string str6;
-                        string[] strArray;
+                        string workText;
                         int iLineNum;
                         uint ui32FlameHeader;
                         string timeStamp;
@@ -300,34 +299,35 @@ namespace DORMELIA
                         {
                             this.Invoke(new logResetCtrlDelegate(this.logResetCtrl));
                             e.Cancel = true;
-                            this.Invoke(method, new object[] { 0 });
+                            this.Invoke(cursorDelegate, new object[] { 0 });
                             GC.Collect();
                             return;
                         }
                         if (this.startWork != lastWork)
                         {
-                            num20 = (int) ((((double) (num19 - this.startWork)) / ((double) (lastWork - this.startWork))) * 100.0);
-                            worker.ReportProgress(num20);
+                            progress = (int) ((double) (recordNo - this.startWork) / (lastWork - this.startWork) * 100.0);
+                            worker.ReportProgress(progress);
                         }
-                        Analyze.selectIndexNo = num19;
-                        string str5 = "";
+                        Analyze.selectIndexNo = recordNo;
+                        string lineNoText = "";
                         if (!Analyze.dataFilterFlg)
                         {
-                            iLineNum = Analyze.localCaptureData[num19].iLineNum;
-                            timeStamp = Analyze.localCaptureData[num19].ul64TimeStamp.ToString("D20");
-                            ui32FlameHeader = Analyze.localCaptureData[num19].ui32FlameHeader;
-                            dstAdr = Analyze.localCaptureData[num19].DstAdr;
-                            srcAdr = Analyze.localCaptureData[num19].SrcAdr;
-                            msgClrl = Analyze.localCaptureData[num19].MsgClrl;
-                            ftLength = Analyze.localCaptureData[num19].FtLength;
-                            data = Analyze.localCaptureData[num19].Data;
+                            iLineNum = Analyze.localCaptureData[recordNo].iLineNum;
+                            timeStamp = Analyze.localCaptureData[recordNo].ul64TimeStamp.ToString("D20");
+                            ui32FlameHeader = Analyze.localCaptureData[recordNo].ui32FlameHeader;
+                            dstAdr = Analyze.localCaptureData[recordNo].DstAdr;
+                            srcAdr = Analyze.localCaptureData[recordNo].SrcAdr;
+                            msgClrl = Analyze.localCaptureData[recordNo].MsgClrl;
+                            ftLength = Analyze.localCaptureData[recordNo].FtLength;
+                            data = Analyze.localCaptureData[recordNo].Data;
                         }
                         else
                         {
                             iLineNum = Analyze.filterCaptureData[filterIndex].iLineNum;
-                            // In filter mode, only the rows whose 1-based iLineNum equals num19 +
-                            // 1 are written. filterIndex moves on only when a row is written.
-                            if (num19 != (iLineNum - 1))
+                            // In filter mode, only the rows whose 1-based iLineNum equals
+                            // recordNo + 1 are written. filterIndex moves on only when a row is
+                            // written.
+                            if (recordNo != (iLineNum - 1))
                             {
                                 continue;
                             }
@@ -344,43 +344,32 @@ namespace DORMELIA
                         // gives the hex dump. Any other entry writes CSV rows.
                         if (GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FilterIndex == 1)
                         {
-                            num4 = 0;
-                            int num21 = (int) ((ui32FlameHeader & 0xffff0000u) >> 0x10);
-                            string str21 = DateTime.Now.ToString("yyyy/MM/dd");
-                            str6 = "";
-                            string temp = timeStamp;
+                            dataCnt = 0;
+                            int flameLength = (int) ((ui32FlameHeader & 0xffff0000u) >> 16);
+                            string today = DateTime.Now.ToString("yyyy/MM/dd");
+                            workText = "";
+                            string timeText = timeStamp;
                             // Splits the 20-digit timestamp into groups of 11, 3, 3 and 3. For
                             // example, "00000000001234567890" becomes "00000000001:234:567:890".
                             // Each insert shifts the later positions.
-                            temp = temp.Insert(11, ":");
-                            temp = temp.Insert(15, ":");
-                            temp = temp.Insert(0x13, ":");
+                            timeText = timeText.Insert(11, ":");
+                            timeText = timeText.Insert(15, ":");
+                            timeText = timeText.Insert(19, ":");
                             // A line number of -1 leaves the record number blank.
                             if (iLineNum == -1)
                             {
-                                str5 = "";
+                                lineNoText = "";
                             }
                             else
                             {
-                                str5 = iLineNum.ToString("D8");
+                                lineNoText = iLineNum.ToString("D8");
                             }
-                            strArray = new string[10];
-                            strArray[0] = str3;
-                            strArray[1] = "Recoed#";
-                            strArray[2] = str5;
-                            strArray[3] = "          Captured on ";
-                            strArray[4] = str21;
-                            strArray[5] = " at ";
-                            strArray[6] = temp;
-                            strArray[7] = " Length = ";
-                            strArray[8] = num21.ToString();
-                            strArray[9] = "\r\n";
-                            str3 = string.Concat(strArray);
-                            str3 = str3 + "        +0 +1 +2 +3 +4 +5 +6 +7   +8 +9 +A +B +C +D +E +F\r\n";
-                            int num25 = 0;
+                            logText += "Recoed#" + lineNoText + "          Captured on " + today + " at " + timeText + " Length = " + flameLength.ToString() + "\r\n";
+                            logText += "        +0 +1 +2 +3 +4 +5 +6 +7   +8 +9 +A +B +C +D +E +F\r\n";
+                            int rowNo = 0;
                             // Row labels are decimal, not hex: the second row is "16: " and the
                             // third is "32: ".
-                            str3 = str3 + "    " + (num25 * 0x10).ToString("D2") + ": ";
+                            logText += "    " + (rowNo * 16).ToString("D2") + ": ";
                             // A 4-character field is written as two bytes with its halves swapped
                             // and counts as 2 bytes. For example, "1A2B" becomes "2B 1A". Any
                             // other non-empty value is written as it is and counts as 1. An empty
@@ -389,244 +378,231 @@ namespace DORMELIA
                             {
                                 if (dstAdr.Length == 4)
                                 {
-                                    str6 = dstAdr.Substring(0, 2);
-                                    string str23 = dstAdr.Substring(2, 2);
-                                    str3 = str3 + (str23 + str6).Insert(2, " ");
-                                    num4 += 2;
+                                    workText = dstAdr.Substring(0, 2);
+                                    string lowByte = dstAdr.Substring(2, 2);
+                                    logText += (lowByte + workText).Insert(2, " ");
+                                    dataCnt += 2;
                                 }
                                 else
                                 {
-                                    str3 = str3 + dstAdr;
-                                    num4++;
+                                    logText += dstAdr;
+                                    dataCnt++;
                                 }
                             }
-                            str3 = str3 + " ";
+                            logText += " ";
                             if (srcAdr != "")
                             {
                                 if (srcAdr.Length == 4)
                                 {
-                                    str6 = srcAdr.Substring(0, 2);
-                                    string str24 = srcAdr.Substring(2, 2);
-                                    str3 = str3 + (str24 + str6).Insert(2, " ");
-                                    num4 += 2;
+                                    workText = srcAdr.Substring(0, 2);
+                                    string lowByte = srcAdr.Substring(2, 2);
+                                    logText += (lowByte + workText).Insert(2, " ");
+                                    dataCnt += 2;
                                 }
                                 else
                                 {
-                                    str3 = str3 + srcAdr;
-                                    num4++;
+                                    logText += srcAdr;
+                                    dataCnt++;
                                 }
                             }
-                            str3 = str3 + " ";
+                            logText += " ";
                             if (msgClrl != "")
                             {
                                 if (msgClrl.Length == 4)
                                 {
-                                    str6 = msgClrl.Substring(0, 2);
-                                    string str25 = msgClrl.Substring(2, 2);
-                                    str3 = str3 + (str25 + str6).Insert(2, " ");
-                                    num4 += 2;
+                                    workText = msgClrl.Substring(0, 2);
+                                    string lowByte = msgClrl.Substring(2, 2);
+                                    logText += (lowByte + workText).Insert(2, " ");
+                                    dataCnt += 2;
                                 }
                                 else
                                 {
-                                    str3 = str3 + msgClrl;
-                                    num4++;
+                                    logText += msgClrl;
+                                    dataCnt++;
                                 }
                             }
-                            str3 = str3 + " ";
+                            logText += " ";
                             if (ftLength != "")
                             {
                                 if (ftLength.Length == 4)
                                 {
-                                    str6 = ftLength.Substring(0, 2);
-                                    string str26 = ftLength.Substring(2, 2);
-                                    str3 = str3 + (str26 + str6).Insert(2, " ");
-                                    num4 += 2;
+                                    workText = ftLength.Substring(0, 2);
+                                    string lowByte = ftLength.Substring(2, 2);
+                                    logText += (lowByte + workText).Insert(2, " ");
+                                    dataCnt += 2;
                                 }
                                 else
                                 {
-                                    str3 = str3 + ftLength;
-                                    num4++;
+                                    logText += ftLength;
+                                    dataCnt++;
                                 }
                             }
-                            str3 = str3 + "   ";
-                            str6 = "";
+                            logText += "   ";
+                            workText = "";
                             // The four fields above account for 8 of the Length bytes, so Length -
                             // 8 payload bytes follow. Data must hold 3 characters per byte. When
                             // Length is below 8, no payload is written.
-                            for (int i = 0; i < (num21 - 8); i++)
+                            for (int i = 0; i < (flameLength - 8); i++)
                             {
-                                str6 = str6 + data.Substring(i * 3, 3);
-                                num4++;
-                                // num4 counts the bytes on the row, including the header fields.
+                                workText += data.Substring(i * 3, 3);
+                                dataCnt++;
+                                // dataCnt counts the bytes on the row, including the header fields.
                                 // Every 16 bytes a new labelled row starts, and after 8 bytes an
                                 // extra gap is added.
-                                if ((num4 % 0x10) == 0)
+                                if ((dataCnt % 16) == 0)
                                 {
-                                    num25++;
-                                    str6 = str6 + "\r\n";
-                                    str6 = str6 + "    " + (num25 * 0x10).ToString("D2") + ": ";
+                                    rowNo++;
+                                    workText += "\r\n";
+                                    workText += "    " + (rowNo * 16).ToString("D2") + ": ";
                                 }
-                                else if ((num4 % 8) == 0)
+                                else if ((dataCnt % 8) == 0)
                                 {
-                                    str6 = str6 + "  ";
+                                    workText += "  ";
                                 }
                             }
-                            if ((num4 % 0x10) == 0)
+                            if ((dataCnt % 16) == 0)
                             {
                                 // The last byte completed a row, so a label for an empty row was
                                 // already started. Removing it keeps the line break, which is why
                                 // a record that ends a row gets one fewer CRLF below.
-                                str6 = str6.Remove(str6.Length - 8, 8);
+                                workText = workText.Remove(workText.Length - 8, 8);
                             }
-                            str3 = str3 + str6;
-                            if ((num4 % 0x10) == 0)
+                            logText += workText;
+                            if ((dataCnt % 16) == 0)
                             {
-                                str3 = str3 + "\r\n\r\n";
+                                logText += "\r\n\r\n";
                             }
                             else
                             {
-                                str3 = str3 + "\r\n\r\n\r\n";
+                                logText += "\r\n\r\n\r\n";
                             }
                             // Record index 0 overwrites the file and all others append. After the
                             // File.Delete above, the first append also creates the file.
-                            if (num19 == 0)
+                            if (recordNo == 0)
                             {
-                                File.WriteAllText(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, str3, encoding);
+                                File.WriteAllText(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, logText, encoding);
                             }
                             else
                             {
-                                File.AppendAllText(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, str3, encoding);
+                                File.AppendAllText(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, logText, encoding);
                             }
-                            str3 = "";
+                            logText = "";
                         }
                         else
                         {
-                            num4 = 0;
-                            int num27 = (int) ((ui32FlameHeader & 0xffff0000u) >> 0x10);
-                            DateTime now = DateTime.Now;
-                            string str27 = now.ToString("yyyy/MM/dd");
-                            str6 = "";
-                            string temp = timeStamp;
-                            temp = temp.Insert(11, ":");
-                            temp = temp.Insert(15, ":");
-                            temp = temp.Insert(0x13, ":");
+                            dataCnt = 0;
+                            int flameLength = (int) ((ui32FlameHeader & 0xffff0000u) >> 16);
+                            string today = DateTime.Now.ToString("yyyy/MM/dd");
+                            workText = "";
+                            string timeText = timeStamp;
+                            timeText = timeText.Insert(11, ":");
+                            timeText = timeText.Insert(15, ":");
+                            timeText = timeText.Insert(19, ":");
                             if (iLineNum == -1)
                             {
-                                str5 = "";
+                                lineNoText = "";
                             }
                             else
                             {
-                                str5 = iLineNum.ToString("D8");
+                                lineNoText = iLineNum.ToString("D8");
                             }
-                            strArray = new string[10];
-                            strArray[0] = str3;
-                            strArray[1] = "Recoed#";
-                            strArray[2] = str5;
-                            strArray[3] = ",Captured on ";
-                            strArray[4] = str27;
-                            strArray[5] = " at ";
-                            strArray[6] = temp;
-                            strArray[7] = ",Length = ";
-                            strArray[8] = num27.ToString();
-                            strArray[9] = ",";
-                            str3 = string.Concat(strArray);
+                            logText += "Recoed#" + lineNoText + ",Captured on " + today + " at " + timeText + ",Length = " + flameLength.ToString() + ",";
                             if (dstAdr != "")
                             {
                                 if (dstAdr.Length == 4)
                                 {
-                                    str6 = dstAdr.Substring(0, 2);
-                                    string str29 = dstAdr.Substring(2, 2);
+                                    workText = dstAdr.Substring(0, 2);
+                                    string lowByte = dstAdr.Substring(2, 2);
                                     // Same byte swap as the text dump, with a comma between the
                                     // halves. For example, "1A2B" becomes "2B,1A".
-                                    str3 = str3 + (str29 + str6).Insert(2, ",");
-                                    num4 += 2;
+                                    logText += (lowByte + workText).Insert(2, ",");
+                                    dataCnt += 2;
                                 }
                                 else
                                 {
-                                    str3 = str3 + dstAdr;
-                                    num4++;
+                                    logText += dstAdr;
+                                    dataCnt++;
                                 }
                             }
-                            str3 = str3 + ",";
+                            logText += ",";
                             if (srcAdr != "")
                             {
                                 if (srcAdr.Length == 4)
                                 {
-                                    str6 = srcAdr.Substring(0, 2);
-                                    string str30 = srcAdr.Substring(2, 2);
-                                    str3 = str3 + (str30 + str6).Insert(2, ",");
-                                    num4 += 2;
+                                    workText = srcAdr.Substring(0, 2);
+                                    string lowByte = srcAdr.Substring(2, 2);
+                                    logText += (lowByte + workText).Insert(2, ",");
+                                    dataCnt += 2;
                                 }
                                 else
                                 {
-                                    str3 = str3 + srcAdr;
-                                    num4++;
+                                    logText += srcAdr;
+                                    dataCnt++;
                                 }
                             }
-                            str3 = str3 + ",";
+                            logText += ",";
                             if (msgClrl != "")
                             {
                                 if (msgClrl.Length == 4)
                                 {
-                                    str6 = msgClrl.Substring(0, 2);
-                                    string str31 = msgClrl.Substring(2, 2);
-                                    str3 = str3 + (str31 + str6).Insert(2, ",");
-                                    num4 += 2;
+                                    workText = msgClrl.Substring(0, 2);
+                                    string lowByte = msgClrl.Substring(2, 2);
+                                    logText += (lowByte + workText).Insert(2, ",");
+                                    dataCnt += 2;
                                 }
                                 else
                                 {
-                                    str3 = str3 + msgClrl;
-                                    num4++;
+                                    logText += msgClrl;
+                                    dataCnt++;
                                 }
                             }
-                            str3 = str3 + ",";
+                            logText += ",";
                             if (ftLength != "")
                             {
                                 if (ftLength.Length == 4)
                                 {
-                                    str6 = ftLength.Substring(0, 2);
-                                    string str32 = ftLength.Substring(2, 2);
-                                    str3 = str3 + (str32 + str6).Insert(2, ",");
-                                    num4 += 2;
+                                    workText = ftLength.Substring(0, 2);
+                                    string lowByte = ftLength.Substring(2, 2);
+                                    logText += (lowByte + workText).Insert(2, ",");
+                                    dataCnt += 2;
                                 }
                                 else
                                 {
-                                    str3 = str3 + ftLength;
-                                    num4++;
+                                    logText += ftLength;
+                                    dataCnt++;
                                 }
                             }
-                            str3 = str3 + ",";
-                            str6 = "";
-                            for (int i = 0; i < (num27 - 8); i++)
+                            logText += ",";
+                            workText = "";
+                            for (int i = 0; i < (flameLength - 8); i++)
                             {
                                 // Takes the 2 hex characters of each 3-character group and follows
                                 // each with a comma, so the row ends with a comma before the CRLF.
-                                str6 = str6 + data.Substring(i * 3, 2);
-                                str6 = str6 + ",";
-                                num4++;
+                                workText += data.Substring(i * 3, 2);
+                                workText += ",";
+                                dataCnt++;
                             }
-                            str3 = str3 + str6;
-                            str3 = str3 + "\r\n";
-                            if (num19 == 0)
+                            logText += workText;
+                            logText += "\r\n";
+                            if (recordNo == 0)
                             {
-                                File.WriteAllText(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, str3, encoding);
+                                File.WriteAllText(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, logText, encoding);
                             }
                             else
                             {
-                                File.AppendAllText(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, str3, encoding);
+                                File.AppendAllText(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, logText, encoding);
                             }
-                            str3 = "";
+                            logText = "";
                         }
                     }
                 }
-                if ((num3 % 0x2710) == 0)
+                if ((sleepCnt % 10000) == 0)
                 {
                     Thread.Sleep(1);
                 }
-                num3++;
+                sleepCnt++;
             }
             this.Invoke(new logResetCtrlDelegate(this.logResetCtrl));
-            chgCursorDelegate cursorDelegate = new chgCursorDelegate(this.chgCursor);
             this.Invoke(cursorDelegate, new object[] { 0 });
             GC.Collect();
         }
@@ -661,44 +637,44 @@ namespace DORMELIA
         /// </summary>
         public static int chkTopAddress(int ofs_cnt)
         {
-            string str = "MlnkHead";
+            string checkData = "MlnkHead";
             char[] chArray = new char[8];
             byte[] buffer = new byte[8];
-            byte[] buffer2 = new byte[0x10];
-            chArray = str.ToCharArray(0, 8);
-            for (uint num5 = 0; num5 <= 7; num5++)
+            byte[] buffer2 = new byte[16];
+            chArray = checkData.ToCharArray(0, 8);
+            for (int i = 0; i < 8; i++)
             {
-                buffer[num5] = (byte) chArray[num5];
+                buffer[i] = (byte) chArray[i];
             }
-            ulong num1 = UnsafeCall.unsafe_chg_ToByteArray2(ref buffer[0], 0, 8);
+            ulong checkMagic = UnsafeCall.unsafe_chg_ToByteArray2(ref buffer[0], 0, 8);
             FileStream stream = new FileStream(GVal.form_Main.saveFileDialog_ANA_LOGSAVE.FileName, FileMode.Open, FileAccess.Read);
-            int num3 = 0;
-            int num2;
+            int readOfs = 0;
+            int readSize;
             do
             {
                 // Each read asks for 4096 bytes at the current end, so captureDataBuff needs room
                 // for the whole file plus one more 4096-byte read.
-                num2 = stream.Read(Analyze.captureDataBuff, num3, 0x1000);
-                num3 += num2;
+                readSize = stream.Read(Analyze.captureDataBuff, readOfs, 4096);
+                readOfs += readSize;
             }
-            while (num2 != 0);
+            while (readSize != 0);
             stream.Close();
             // Start of the first record: the binary save writes a 40-byte header before any record
             // (8 tag bytes, two 1-digit fields and three 10-digit fields), so records begin at
             // offset 40.
             Analyze.captureDataInfo.nextOfs = 40;
-            for (uint num5 = 0; num5 < ofs_cnt; num5++)
+            for (uint recordNo = 0; recordNo < ofs_cnt; recordNo++)
             {
                 uint nextOfs = Analyze.captureDataInfo.nextOfs;
-                for (uint num6 = 0; num6 <= 7; num6++)
+                for (uint i = 0; i < 8; i++)
                 {
-                    buffer2[num6] = Analyze.captureDataBuff[nextOfs];
+                    buffer2[i] = Analyze.captureDataBuff[nextOfs];
                     nextOfs++;
                 }
-                // Both this value and num1 go through the same conversion of 8 bytes, so they are
-                // equal only when the record starts with the "MlnkHead" bytes.
-                ulong num4 = UnsafeCall.unsafe_chg_ToByteArray2(ref buffer2[0], 0, 8);
-                if (num4 != num1)
+                // Both this value and checkMagic go through the same conversion of 8 bytes, so they
+                // are equal only when the record starts with the "MlnkHead" bytes.
+                ulong readMagic = UnsafeCall.unsafe_chg_ToByteArray2(ref buffer2[0], 0, 8);
+                if (readMagic != checkMagic)
                 {
                     // Returns the offset of the first of the ofs_cnt records that does not start
                     // with the tag.
@@ -765,31 +741,31 @@ namespace DORMELIA
             if (!Analyze.ringBuffer || ((baseOfs + 8 + 4) < Analyze.bufSize))
             {
                 // Bits 14 and 15 of the same word give portNo. For example, 0xC000 gives 3.
-                Analyze.captureDataInfo.portNo |= (uint) ((UnsafeCall.unsafe_chg_ToByteArray2(ref array[0], (baseOfs + 8) + 4, 4) & 0xc000) >> 14);
-                ulong num1 = UnsafeCall.unsafe_chg_ToByteArray2(ref array[0], (baseOfs + 8) + 4, 4);
-                Analyze.captureDataInfo.len = ((uint) num1 & 0xffff0000u) >> 16;
+                Analyze.captureDataInfo.portNo |= (uint) ((UnsafeCall.unsafe_chg_ToByteArray2(ref array[0], baseOfs + 8 + 4, 4) & 0xc000) >> 14);
+                ulong tmpLen = UnsafeCall.unsafe_chg_ToByteArray2(ref array[0], baseOfs + 8 + 4, 4);
+                Analyze.captureDataInfo.len = ((uint) tmpLen & 0xffff0000u) >> 16;
                 // A length that cannot fit in the capture leaves size and nextOfs untouched.
-                if ((Analyze.captureDataInfo.len + (ulong)24) > captureSize)
+                if ((Analyze.captureDataInfo.len + 24) > captureSize)
                 {
                     return;
                 }
-                if (((baseOfs + (uint) Analyze.captureDataInfo.len) + 0x18) < Analyze.bufSize)
+                if ((baseOfs + (uint) Analyze.captureDataInfo.len + 24) < Analyze.bufSize)
                 {
-                    baseOfs = ((baseOfs + ((uint) Analyze.captureDataInfo.len)) + 0x18);
+                    baseOfs = baseOfs + (uint) Analyze.captureDataInfo.len + 24;
                 }
                 else
                 {
-                    baseOfs = ((baseOfs + ((uint) Analyze.captureDataInfo.len)) + 0x18) - Analyze.bufSize;
+                    baseOfs = baseOfs + (uint) Analyze.captureDataInfo.len + 24 - Analyze.bufSize;
                 }
             }
-            Analyze.captureDataInfo.size = Analyze.captureDataInfo.size + (uint) Analyze.captureDataInfo.len + 0x18;
+            Analyze.captureDataInfo.size = Analyze.captureDataInfo.size + (uint) Analyze.captureDataInfo.len + 24;
             // The step is padded to a multiple of 4. For example, len 10 gives 10 + 24 = 34, and
             // 34 % 4 = 2, so 2 bytes are added and both size and nextOfs move by 36.
-            uint num2 = (uint) ((ulong)(Analyze.captureDataInfo.len + (ulong)0x18) % (ulong)4);
-            if (num2 != 0)
+            uint alignCheck = (uint) ((Analyze.captureDataInfo.len + 24) % 4);
+            if (alignCheck != 0)
             {
-                Analyze.captureDataInfo.size += (uint) (4 - num2);
-                baseOfs = (uint) (baseOfs + (4 - num2));
+                Analyze.captureDataInfo.size += 4 - alignCheck;
+                baseOfs += 4 - alignCheck;
             }
             Analyze.captureDataInfo.nextOfs = baseOfs;
         }
@@ -801,7 +777,7 @@ namespace DORMELIA
         private bool timestamp_chk(uint ofs, ref uint size, int line_no)
         {
             ulong timeStamp = 0;
-            byte[] buffer = new byte[0x10];
+            byte[] buffer = new byte[16];
             // The record's 8-byte timestamp starts 16 bytes into the record. Only one bufSize is
             // subtracted, so ofs + 16 must be below twice bufSize.
             uint pos = ofs + 8 + 4 + 4;
@@ -860,7 +836,7 @@ namespace DORMELIA
             // the sum padded to 4, as each record is in the buffer. For example, the word
             // 0x00400000 gives 64 + 24 = 88 bytes, and 0x000D0000 gives 13 + 24 + 3 = 40.
             size = (size & 0xffff0000u) >> 16;
-            size = (size + 0x18 + 3) / 4 * 4;
+            size = (size + 24 + 3) / 4 * 4;
             return true;
         }
 
@@ -914,28 +890,28 @@ namespace DORMELIA
             this.backgroundWorker_LOGSAVE = new BackgroundWorker();
             this.groupBox_LOG_SMODE.SuspendLayout();
             this.groupBox_LOG_RPOS.SuspendLayout();
-            base.SuspendLayout();
+            this.SuspendLayout();
             this.groupBox_LOG_SMODE.Controls.Add(this.radioButton_LOG_BINARY);
             this.groupBox_LOG_SMODE.Controls.Add(this.radioButton_LOG_TEXT);
             this.groupBox_LOG_SMODE.Location = new Point(12, 12);
             this.groupBox_LOG_SMODE.Name = "groupBox_LOG_SMODE";
-            this.groupBox_LOG_SMODE.Size = new Size(0xba, 0x4c);
+            this.groupBox_LOG_SMODE.Size = new Size(186, 76);
             this.groupBox_LOG_SMODE.TabIndex = 0;
             this.groupBox_LOG_SMODE.TabStop = false;
             this.groupBox_LOG_SMODE.Text = "Save Mode";
             this.radioButton_LOG_BINARY.AutoSize = true;
-            this.radioButton_LOG_BINARY.Location = new Point(7, 0x2e);
+            this.radioButton_LOG_BINARY.Location = new Point(7, 46);
             this.radioButton_LOG_BINARY.Name = "radioButton_LOG_BINARY";
-            this.radioButton_LOG_BINARY.Size = new Size(0x3b, 0x12);
+            this.radioButton_LOG_BINARY.Size = new Size(59, 18);
             this.radioButton_LOG_BINARY.TabIndex = 1;
             this.radioButton_LOG_BINARY.Text = "Binary";
             this.radioButton_LOG_BINARY.UseVisualStyleBackColor = true;
             this.radioButton_LOG_BINARY.CheckedChanged += new EventHandler(this.radioButton_LOG_BINARY_CheckedChanged);
             this.radioButton_LOG_TEXT.AutoSize = true;
             this.radioButton_LOG_TEXT.Checked = true;
-            this.radioButton_LOG_TEXT.Location = new Point(7, 0x16);
+            this.radioButton_LOG_TEXT.Location = new Point(7, 22);
             this.radioButton_LOG_TEXT.Name = "radioButton_LOG_TEXT";
-            this.radioButton_LOG_TEXT.Size = new Size(0x2f, 0x12);
+            this.radioButton_LOG_TEXT.Size = new Size(47, 18);
             this.radioButton_LOG_TEXT.TabIndex = 0;
             this.radioButton_LOG_TEXT.TabStop = true;
             this.radioButton_LOG_TEXT.Text = "Text";
@@ -945,48 +921,48 @@ namespace DORMELIA
             this.groupBox_LOG_RPOS.Controls.Add(this.textBox_LOG_STARTR);
             this.groupBox_LOG_RPOS.Controls.Add(this.label2);
             this.groupBox_LOG_RPOS.Controls.Add(this.label1);
-            this.groupBox_LOG_RPOS.Location = new Point(12, 0x6a);
+            this.groupBox_LOG_RPOS.Location = new Point(12, 106);
             this.groupBox_LOG_RPOS.Name = "groupBox_LOG_RPOS";
-            this.groupBox_LOG_RPOS.Size = new Size(0xba, 0x54);
+            this.groupBox_LOG_RPOS.Size = new Size(186, 84);
             this.groupBox_LOG_RPOS.TabIndex = 2;
             this.groupBox_LOG_RPOS.TabStop = false;
             this.groupBox_LOG_RPOS.Text = "Record Position";
-            this.textBox_LOG_ENDR.Location = new Point(0x2e, 50);
+            this.textBox_LOG_ENDR.Location = new Point(46, 50);
             this.textBox_LOG_ENDR.Name = "textBox_LOG_ENDR";
-            this.textBox_LOG_ENDR.Size = new Size(100, 0x16);
+            this.textBox_LOG_ENDR.Size = new Size(100, 22);
             this.textBox_LOG_ENDR.TabIndex = 3;
-            this.textBox_LOG_STARTR.Location = new Point(0x2e, 0x16);
+            this.textBox_LOG_STARTR.Location = new Point(46, 22);
             this.textBox_LOG_STARTR.Name = "textBox_LOG_STARTR";
-            this.textBox_LOG_STARTR.Size = new Size(100, 0x16);
+            this.textBox_LOG_STARTR.Size = new Size(100, 22);
             this.textBox_LOG_STARTR.TabIndex = 2;
             this.label2.AutoSize = true;
-            this.label2.Location = new Point(7, 0x35);
+            this.label2.Location = new Point(7, 53);
             this.label2.Name = "label2";
-            this.label2.Size = new Size(0x1c, 14);
+            this.label2.Size = new Size(28, 14);
             this.label2.TabIndex = 1;
             this.label2.Text = "End";
             this.label1.AutoSize = true;
-            this.label1.Location = new Point(7, 0x19);
+            this.label1.Location = new Point(7, 25);
             this.label1.Name = "label1";
-            this.label1.Size = new Size(0x20, 14);
+            this.label1.Size = new Size(32, 14);
             this.label1.TabIndex = 0;
             this.label1.Text = "Start";
-            this.progressBar_LOGSAVE.Location = new Point(0x39, 0x8a);
+            this.progressBar_LOGSAVE.Location = new Point(57, 138);
             this.progressBar_LOGSAVE.Name = "progressBar_LOGSAVE";
-            this.progressBar_LOGSAVE.Size = new Size(0x1a1, 0x17);
+            this.progressBar_LOGSAVE.Size = new Size(417, 23);
             this.progressBar_LOGSAVE.TabIndex = 3;
             this.progressBar_LOGSAVE.Visible = false;
             this.button_LOG_CANCEL.DialogResult = DialogResult.Cancel;
-            this.button_LOG_CANCEL.Location = new Point(0x1b0, 0xcf);
+            this.button_LOG_CANCEL.Location = new Point(432, 207);
             this.button_LOG_CANCEL.Name = "button_LOG_CANCEL";
-            this.button_LOG_CANCEL.Size = new Size(0x4b, 0x17);
+            this.button_LOG_CANCEL.Size = new Size(75, 23);
             this.button_LOG_CANCEL.TabIndex = 5;
             this.button_LOG_CANCEL.Text = "&Cancel";
             this.button_LOG_CANCEL.UseVisualStyleBackColor = true;
             this.button_LOG_CANCEL.Click += new EventHandler(this.button_LOG_CANCEL_Click);
-            this.buttonbutton_LOG_OK.Location = new Point(0x152, 0xcf);
+            this.buttonbutton_LOG_OK.Location = new Point(338, 207);
             this.buttonbutton_LOG_OK.Name = "buttonbutton_LOG_OK";
-            this.buttonbutton_LOG_OK.Size = new Size(0x4b, 0x17);
+            this.buttonbutton_LOG_OK.Size = new Size(75, 23);
             this.buttonbutton_LOG_OK.TabIndex = 6;
             this.buttonbutton_LOG_OK.Text = "&Ok";
             this.buttonbutton_LOG_OK.UseVisualStyleBackColor = true;
@@ -1001,102 +977,102 @@ namespace DORMELIA
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.CancelButton = this.button_LOG_CANCEL;
-            this.ClientSize = new Size(0x218, 0x101);
-            base.Controls.Add(this.buttonbutton_LOG_OK);
-            base.Controls.Add(this.button_LOG_CANCEL);
-            base.Controls.Add(this.progressBar_LOGSAVE);
-            base.Controls.Add(this.groupBox_LOG_RPOS);
-            base.Controls.Add(this.groupBox_LOG_SMODE);
-            base.Cursor = Cursors.Arrow;
+            this.ClientSize = new Size(536, 257);
+            this.Controls.Add(this.buttonbutton_LOG_OK);
+            this.Controls.Add(this.button_LOG_CANCEL);
+            this.Controls.Add(this.progressBar_LOGSAVE);
+            this.Controls.Add(this.groupBox_LOG_RPOS);
+            this.Controls.Add(this.groupBox_LOG_SMODE);
+            this.Cursor = Cursors.Arrow;
             this.Font = new Font("Cambria", 9f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            base.FormBorderStyle = FormBorderStyle.FixedToolWindow;
-            base.Name = "Form_Ana_Save";
-            base.StartPosition = FormStartPosition.Manual;
+            this.FormBorderStyle = FormBorderStyle.FixedToolWindow;
+            this.Name = "Form_Ana_Save";
+            this.StartPosition = FormStartPosition.Manual;
             this.Text = "Log / Data Save";
             this.groupBox_LOG_SMODE.ResumeLayout(false);
             this.groupBox_LOG_SMODE.PerformLayout();
             this.groupBox_LOG_RPOS.ResumeLayout(false);
             this.groupBox_LOG_RPOS.PerformLayout();
-            base.ResumeLayout(false);
+            this.ResumeLayout(false);
         }
 
         public void logSave(bool binary)
         {
-            int num1;
-            int num2;
-            bool flag1;
-            bool flag2;
-            bool flag3;
-            flag2 = flag3 = false;
+            int i;
+            int maxRecord;
+            bool parsed;
+            bool recordError;
+            bool found;
+            recordError = found = false;
             CultureInfo invariantCulture = CultureInfo.InvariantCulture;
             if (string.IsNullOrEmpty(this.textBox_LOG_STARTR.Text) || string.IsNullOrEmpty(this.textBox_LOG_ENDR.Text))
             {
-                flag2 = true;
+                recordError = true;
             }
             if (!Analyze.dataFilterFlg)
             {
-                num2 = GVal.form_Main.listViewEx1.VirtualListSize;
+                maxRecord = GVal.form_Main.listViewEx1.VirtualListSize;
             }
             else
             {
                 // With a filter active, the upper limit is the original line number of the last
                 // filtered row, or 0 when no row is filtered.
-                num2 = (GVal.form_Main.listViewEx2.VirtualListSize == 0) ? 0 : Analyze.filterCaptureData[(GVal.form_Main.listViewEx2.VirtualListSize ) - 1].iLineNum;
+                maxRecord = (GVal.form_Main.listViewEx2.VirtualListSize == 0) ? 0 : Analyze.filterCaptureData[GVal.form_Main.listViewEx2.VirtualListSize - 1].iLineNum;
             }
-            flag1 = int.TryParse(this.textBox_LOG_STARTR.Text, NumberStyles.Integer, invariantCulture, out this.startWork);
-            if (flag1)
+            parsed = int.TryParse(this.textBox_LOG_STARTR.Text, NumberStyles.Integer, invariantCulture, out this.startWork);
+            if (parsed)
             {
                 this.startWork = Convert.ToInt32(this.textBox_LOG_STARTR.Text);
-                // Record numbers are 1-based and must lie within 1..num2.
-                if ((this.startWork < 1) || (this.startWork > num2))
+                // Record numbers are 1-based and must lie within 1..maxRecord.
+                if ((this.startWork < 1) || (this.startWork > maxRecord))
                 {
-                    flag2 = true;
+                    recordError = true;
                 }
                 if (Analyze.dataFilterFlg)
                 {
-                    for (num1 = 0; num1 <= ((int) (GVal.form_Main.listViewEx2.VirtualListSize - 1L)); num1++)
+                    for (i = 0; i < GVal.form_Main.listViewEx2.VirtualListSize; i++)
                     {
-                        if (this.startWork == Analyze.filterCaptureData[num1].iLineNum)
+                        if (this.startWork == Analyze.filterCaptureData[i].iLineNum)
                         {
-                            this.startWork = num1 + 1;
-                            flag3 = true;
+                            this.startWork = i + 1;
+                            found = true;
                             break;
                         }
-                        if (Analyze.filterCaptureData[num1].iLineNum > this.startWork)
+                        if (Analyze.filterCaptureData[i].iLineNum > this.startWork)
                         {
-                            this.startWork = num1 + 1;
-                            flag3 = true;
+                            this.startWork = i + 1;
+                            found = true;
                             break;
                         }
                     }
-                    if (!flag3)
+                    if (!found)
                     {
-                        flag2 = true;
+                        recordError = true;
                     }
                 }
             }
             else
             {
-                flag2 = true;
+                recordError = true;
             }
-            flag1 = int.TryParse(this.textBox_LOG_ENDR.Text, NumberStyles.Integer, invariantCulture, out this.endWork);
-            if (flag1)
+            parsed = int.TryParse(this.textBox_LOG_ENDR.Text, NumberStyles.Integer, invariantCulture, out this.endWork);
+            if (parsed)
             {
                 this.endWork = Convert.ToInt32(this.textBox_LOG_ENDR.Text);
-                if ((this.endWork < 1) || (this.endWork  > num2))
+                if ((this.endWork < 1) || (this.endWork > maxRecord))
                 {
-                    flag2 = true;
+                    recordError = true;
                 }
                 if (this.startWork > this.endWork)
                 {
-                    flag2 = true;
+                    recordError = true;
                 }
             }
             else
             {
-                flag2 = true;
+                recordError = true;
             }
-            if (flag2)
+            if (recordError)
             {
                 MessageBox.Show("Record No Error", "Error", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
@@ -1151,8 +1127,8 @@ namespace DORMELIA
                     // From here on, Cancel cancels the worker instead of hiding the dialog.
                     Analyze.logSaveChk = true;
                     // DoWork uses 0-based indices.
-                    this.startWork += -1;
-                    this.endWork += -1;
+                    this.startWork--;
+                    this.endWork--;
                     this.backgroundWorker_LOGSAVE.RunWorkerAsync();
                 }
                 else
