@@ -25,7 +25,7 @@ namespace DORMELIA
         internal TextBox textBox_LOG_ENDR;
         internal TextBox textBox_LOG_STARTR;
         internal Button button_LOG_CANCEL;
-        internal Button buttonbutton_LOG_OK;
+        internal Button button_LOG_OK;
         private IContainer components;
         private int endWork;
         internal ProgressBar progressBar_LOGSAVE;
@@ -686,7 +686,7 @@ namespace DORMELIA
             return -1;
         }
 
-        private void buttonbutton_LOG_OK_Click(object sender, EventArgs e)
+        private void button_LOG_OK_Click(object sender, EventArgs e)
         {
             this.logSave(GVal.form_Ana_Save.radioButton_LOG_BINARY.Checked);
         }
@@ -858,7 +858,7 @@ namespace DORMELIA
         {
             Analyze.logSaveChk = false;
             GVal.form_Ana_Save.progressBar_LOGSAVE.Visible = false;
-            GVal.form_Ana_Save.buttonbutton_LOG_OK.Enabled = true;
+            GVal.form_Ana_Save.button_LOG_OK.Enabled = true;
             GVal.form_Ana_Save.groupBox_LOG_SMODE.Enabled = true;
             GVal.form_Ana_Save.groupBox_LOG_RPOS.Enabled = true;
             GVal.form_Main.progressBar_ANA_LOGSAVE.Visible = false;
@@ -886,7 +886,7 @@ namespace DORMELIA
             this.label1 = new Label();
             this.progressBar_LOGSAVE = new ProgressBar();
             this.button_LOG_CANCEL = new Button();
-            this.buttonbutton_LOG_OK = new Button();
+            this.button_LOG_OK = new Button();
             this.backgroundWorker_LOGSAVE = new BackgroundWorker();
             this.groupBox_LOG_SMODE.SuspendLayout();
             this.groupBox_LOG_RPOS.SuspendLayout();
@@ -960,25 +960,25 @@ namespace DORMELIA
             this.button_LOG_CANCEL.Text = "&Cancel";
             this.button_LOG_CANCEL.UseVisualStyleBackColor = true;
             this.button_LOG_CANCEL.Click += new EventHandler(this.button_LOG_CANCEL_Click);
-            this.buttonbutton_LOG_OK.Location = new Point(338, 207);
-            this.buttonbutton_LOG_OK.Name = "buttonbutton_LOG_OK";
-            this.buttonbutton_LOG_OK.Size = new Size(75, 23);
-            this.buttonbutton_LOG_OK.TabIndex = 6;
-            this.buttonbutton_LOG_OK.Text = "&Ok";
-            this.buttonbutton_LOG_OK.UseVisualStyleBackColor = true;
-            this.buttonbutton_LOG_OK.Click += new EventHandler(this.buttonbutton_LOG_OK_Click);
+            this.button_LOG_OK.Location = new Point(338, 207);
+            this.button_LOG_OK.Name = "button_LOG_OK";
+            this.button_LOG_OK.Size = new Size(75, 23);
+            this.button_LOG_OK.TabIndex = 6;
+            this.button_LOG_OK.Text = "&Ok";
+            this.button_LOG_OK.UseVisualStyleBackColor = true;
+            this.button_LOG_OK.Click += new EventHandler(this.button_LOG_OK_Click);
             this.backgroundWorker_LOGSAVE.WorkerReportsProgress = true;
             this.backgroundWorker_LOGSAVE.WorkerSupportsCancellation = true;
             this.backgroundWorker_LOGSAVE.DoWork += new DoWorkEventHandler(this.backgroundWorker_LOGSAVE_DoWork);
             this.backgroundWorker_LOGSAVE.ProgressChanged += new ProgressChangedEventHandler(this.backgroundWorker_LOGSAVE_ProgressChanged);
             this.backgroundWorker_LOGSAVE.RunWorkerCompleted += new RunWorkerCompletedEventHandler(this.backgroundWorker_LOGSAVE_RunWorkerCompleted);
-            this.AcceptButton = this.buttonbutton_LOG_OK;
+            this.AcceptButton = this.button_LOG_OK;
             this.AutoScaleDimensions = new SizeF(7f, 14f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.White;
             this.CancelButton = this.button_LOG_CANCEL;
             this.ClientSize = new Size(536, 257);
-            this.Controls.Add(this.buttonbutton_LOG_OK);
+            this.Controls.Add(this.button_LOG_OK);
             this.Controls.Add(this.button_LOG_CANCEL);
             this.Controls.Add(this.progressBar_LOGSAVE);
             this.Controls.Add(this.groupBox_LOG_RPOS);
@@ -1121,7 +1121,7 @@ namespace DORMELIA
                     stream.Close();
                     GVal.form_Main.progressBar_ANA_LOGSAVE.Value = 0;
                     GVal.form_Ana_Save.progressBar_LOGSAVE.Visible = true;
-                    GVal.form_Ana_Save.buttonbutton_LOG_OK.Enabled = false;
+                    GVal.form_Ana_Save.button_LOG_OK.Enabled = false;
                     GVal.form_Ana_Save.groupBox_LOG_SMODE.Enabled = false;
                     GVal.form_Ana_Save.groupBox_LOG_RPOS.Enabled = false;
                     // From here on, Cancel cancels the worker instead of hiding the dialog.

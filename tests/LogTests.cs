@@ -27,7 +27,7 @@ namespace DORMELIA.Tests
                 Save.textBox_LOG_STARTR.Text = start;
                 Save.textBox_LOG_ENDR.Text = end;
             });
-            App.Post(() => Save.buttonbutton_LOG_OK.PerformClick());
+            App.Post(() => Save.button_LOG_OK.PerformClick());
             if (path != null)
             {
                 File.Delete(path);
