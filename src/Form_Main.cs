@@ -2807,9 +2807,9 @@ namespace DORMELIA
 
       e.Item.SubItems.Add(t, foreColor, backColor, font);
       e.Item.SubItems.Add("", foreColor, backColor, font);
-      e.Item.SubItems.Add((string)DstAdr, foreColor, backColor, font);
-      e.Item.SubItems.Add((string)SrcAdr, foreColor, backColor, font);
-      e.Item.SubItems.Add((string)MsgClrl, foreColor, backColor, font);
+      e.Item.SubItems.Add(DstAdr, foreColor, backColor, font);
+      e.Item.SubItems.Add(SrcAdr, foreColor, backColor, font);
+      e.Item.SubItems.Add(MsgClrl, foreColor, backColor, font);
 
       if (FtLength.Length == 4)
       {
@@ -3456,7 +3456,7 @@ namespace DORMELIA
           System.Threading.Thread.Sleep(1);
         }
 
-        processVal = (int)(((double)((double)j / (double)(double)(cnt))) * 100.0);
+        processVal = (int)((double)j / cnt * 100.0);
         worker.ReportProgress(processVal);
       }
 
@@ -3843,7 +3843,7 @@ namespace DORMELIA
             Thread.Sleep(1);
           }
 
-          int progressVal = (int)(((double)((double)(i) / (double)(double)(Analyze.lineCnt))) * 100.0);
+          int progressVal = (int)((double)i / Analyze.lineCnt * 100.0);
           worker.ReportProgress(progressVal);
         }
 
