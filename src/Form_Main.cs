@@ -3416,7 +3416,7 @@ namespace DORMELIA
 
       Analyze.captureDataInfo.nextOfs = Analyze.captureDataInfo.baseOfs;
 
-      while (true)
+      while (Analyze.captureDataInfo.size < Analyze.captureDataInfo.captureSize)
       {
         Analyze.getFlameInfo(Analyze.captureDataInfo.nextOfs, Analyze.captureDataInfo.captureSize);
         checkPoint = Analyze.captureDataInfo.size;

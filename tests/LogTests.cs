@@ -64,12 +64,31 @@ namespace DORMELIA.Tests
             Assert.Equal("MlnkAnaB", System.Text.Encoding.ASCII.GetString(log, 0, 8));
             Assert.Equal((log.Length - 40).ToString("D10"), System.Text.Encoding.ASCII.GetString(log, 20, 10));
 
+            ReadBack(path, saved);
+        }
+
+        [Fact]
+        public void BinaryLogShorterThanTheCaptureBeforeItListsItsOwnRecords()
+        {
+            // Records of 40 and 56 bytes take turns, so the log of records 2-4 (152 bytes) ends
+            // inside the capture's record 4, where the word read as a length holds 0x2018.
+            App.CaptureCycles(2, App.Frames.Split('\n')[1] + "\n1 03 00 01 00 00 80 18 20  34 00 00 00 00 00 10 00 00 00 00 00 00 00 00 00 00 00 00 00 00 00 00 00\n");
+            string path = Path.Combine(App.Dir, "short.bin");
+            LocalCaptureData[] saved = App.Ui(() => Analyze.localCaptureData.Skip(1).Take(3).ToArray());
+            SaveLog("2", "4", true, path);
+            App.Ui(() => Save.button_LOG_CANCEL.PerformClick());
+            ReadBack(path, saved);
+        }
+
+        /// <summary>Log Read of the binary log at path: the list must hold exactly the saved records.</summary>
+        private static void ReadBack(string path, LocalCaptureData[] saved)
+        {
             App.ReadLog(path);
             App.WaitFor(() => Analyze.captureDataSize == new FileInfo(path).Length - 40, "the read log");
             App.WaitForList();
-            Assert.Equal(4, App.Ui(() => Main.listViewEx1.VirtualListSize));
+            Assert.Equal(saved.Length, App.Ui(() => Main.listViewEx1.VirtualListSize));
             Assert.Equal(saved.Select(r => new object[] { r.ul64TimeStamp, r.DstAdr, r.SrcAdr, r.MsgClrl, r.FtLength, r.Data, r.usrFlameHeader }),
-                App.Ui(() => Analyze.localCaptureData.Take(4).Select(r => new object[] { r.ul64TimeStamp, r.DstAdr, r.SrcAdr, r.MsgClrl, r.FtLength, r.Data, r.usrFlameHeader }).ToArray()));
+                App.Ui(() => Analyze.localCaptureData.Take(saved.Length).Select(r => new object[] { r.ul64TimeStamp, r.DstAdr, r.SrcAdr, r.MsgClrl, r.FtLength, r.Data, r.usrFlameHeader }).ToArray()));
         }
 
         [Fact]
