@@ -134,6 +134,14 @@ namespace DORMELIA.Tests
             AnswerFileDialog(GVal.form_Main.openFileDialog_ANA_LOGREAD, path);
         }
 
+        /// <summary>Log File Read of a binary log, then waits until its records are in the list.</summary>
+        public static void ReadLogRecords(string path)
+        {
+            ReadLog(path);
+            WaitFor(() => Analyze.captureDataSize == new FileInfo(path).Length - 40, "the read log");
+            WaitForList();
+        }
+
         /// <summary>Setting, Device tab: DEVICE SCAN and OPEN, with the card seeing the given frames.</summary>
         public static void OpenDevice(string frames = Frames)
         {

@@ -138,9 +138,7 @@ namespace DORMELIA.Tests
                     log.Write(bytes);
                 }
             }
-            App.ReadLog(path);
-            App.WaitFor(() => Analyze.captureDataSize == 3 * 40, "the read log");
-            App.WaitForList();
+            App.ReadLogRecords(path);
             Func<string[]> records = () => App.Ui(() => Analyze.localCaptureData.Take(3).Select(r => r.DstAdr).ToArray());
             string[] read = records();
             SetPattern("XX XX 01 00");

@@ -83,9 +83,7 @@ namespace DORMELIA.Tests
         /// <summary>Log Read of the binary log at path: the list must hold exactly the saved records.</summary>
         private static void ReadBack(string path, LocalCaptureData[] saved)
         {
-            App.ReadLog(path);
-            App.WaitFor(() => Analyze.captureDataSize == new FileInfo(path).Length - 40, "the read log");
-            App.WaitForList();
+            App.ReadLogRecords(path);
             Assert.Equal(saved.Length, App.Ui(() => Main.listViewEx1.VirtualListSize));
             Assert.Equal(saved.Select(r => new object[] { r.ul64TimeStamp, r.DstAdr, r.SrcAdr, r.MsgClrl, r.FtLength, r.Data, r.usrFlameHeader }),
                 App.Ui(() => Analyze.localCaptureData.Take(saved.Length).Select(r => new object[] { r.ul64TimeStamp, r.DstAdr, r.SrcAdr, r.MsgClrl, r.FtLength, r.Data, r.usrFlameHeader }).ToArray()));
